@@ -7,6 +7,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_BestowTriggerToken : ManagedActionProperties
     {
+        public ActionProperties_BestowTriggerToken(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_BestowTriggerToken* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

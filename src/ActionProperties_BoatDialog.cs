@@ -7,6 +7,10 @@ namespace QuestEditor
 
   public unsafe class ActionProperties_BoatDialog : ManagedActionProperties
   {
+    public ActionProperties_BoatDialog(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     /// <summary>
     /// Serialization constructor; the native action stays unset, so properties fail until
     /// SetBaseAction runs.

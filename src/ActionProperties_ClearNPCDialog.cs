@@ -8,6 +8,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_ClearNPCDialog : ManagedActionProperties
     {
+        public ActionProperties_ClearNPCDialog(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_ClearNPCDialog* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

@@ -6,6 +6,10 @@ namespace QuestEditor;
 /// </summary>
 public unsafe class ActionProperties_DispenseItemFromChest : ManagedActionProperties
 {
+    public ActionProperties_DispenseItemFromChest(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     private GAME.Action_DispenseItemFromChest* action;
     public override GAME.TriggerAction* GetBaseAction()
     {

@@ -6,6 +6,10 @@ namespace QuestEditor;
 /// </summary>
 public unsafe class ActionProperties_DispenseItemFromNpc : ManagedActionProperties
 {
+    public ActionProperties_DispenseItemFromNpc(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     private GAME.Action_DispenseItemFromNpc* action;
     public override GAME.TriggerAction* GetBaseAction()
     {

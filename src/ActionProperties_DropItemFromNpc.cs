@@ -6,6 +6,10 @@ namespace QuestEditor;
 /// </summary>
 public unsafe class ActionProperties_DropItemFromNpc : ManagedActionProperties
 {
+    public ActionProperties_DropItemFromNpc(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     private GAME.Action_DropItemFromNpc* action;
     public override GAME.TriggerAction* GetBaseAction()
     {

@@ -8,6 +8,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_FadeInMusic : ManagedActionProperties
     {
+        public ActionProperties_FadeInMusic(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_FadeInMusic* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

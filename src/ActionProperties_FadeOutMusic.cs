@@ -8,6 +8,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_FadeOutMusic : ManagedActionProperties
     {
+        public ActionProperties_FadeOutMusic(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_FadeOutMusic* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

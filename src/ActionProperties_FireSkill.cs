@@ -8,6 +8,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_FireSkill : ManagedActionProperties
     {
+        public ActionProperties_FireSkill(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         /// <summary>
         /// Native action that every member dereferences. SetBaseAction must have run before any
         /// property or method here is used.

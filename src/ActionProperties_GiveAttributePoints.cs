@@ -6,6 +6,10 @@ namespace QuestEditor;
 /// </summary>
 public unsafe class ActionProperties_GiveAttributePoints : ManagedActionProperties
 {
+    public ActionProperties_GiveAttributePoints(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     private GAME.Action_GiveAttributePoints* action;
     public override GAME.TriggerAction* GetBaseAction()
     {

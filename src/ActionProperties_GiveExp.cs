@@ -7,6 +7,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_GiveExp : ManagedActionProperties
     {
+        public ActionProperties_GiveExp(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_GiveExp* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

@@ -6,6 +6,10 @@ namespace QuestEditor;
 /// </summary>
 public unsafe class ActionProperties_GiveItem : ManagedActionProperties
 {
+    public ActionProperties_GiveItem(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     private GAME.Action_GiveItem* action;
     public override GAME.TriggerAction* GetBaseAction()
     {

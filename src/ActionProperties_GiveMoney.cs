@@ -6,6 +6,10 @@ namespace QuestEditor;
 /// </summary>
 public unsafe class ActionProperties_GiveMoney : ManagedActionProperties
 {
+    public ActionProperties_GiveMoney(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     private GAME.Action_GiveMoney* action;
     public override GAME.TriggerAction* GetBaseAction()
     {

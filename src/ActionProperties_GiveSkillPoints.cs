@@ -6,6 +6,10 @@ namespace QuestEditor;
 /// </summary>
 public unsafe class ActionProperties_GiveSkillPoints : ManagedActionProperties
 {
+    public ActionProperties_GiveSkillPoints(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     private GAME.Action_GiveSkillPoints* action;
     public override GAME.TriggerAction* GetBaseAction()
     {

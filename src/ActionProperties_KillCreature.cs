@@ -8,6 +8,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_KillCreature : ManagedActionProperties
     {
+        public ActionProperties_KillCreature(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_KillCreature* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

@@ -7,6 +7,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_LoadAmbientPlaylist : ManagedActionProperties
     {
+        public ActionProperties_LoadAmbientPlaylist(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_LoadAmbientPlaylist* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

@@ -7,6 +7,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_LoadEventMusic : ManagedActionProperties
     {
+        public ActionProperties_LoadEventMusic(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_LoadEventMusic* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

@@ -7,6 +7,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_LoadMusicPlaylist : ManagedActionProperties
     {
+        public ActionProperties_LoadMusicPlaylist(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_LoadMusicPlaylist* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

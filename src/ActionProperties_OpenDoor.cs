@@ -6,6 +6,10 @@ namespace QuestEditor
 
   public unsafe partial class ActionProperties_OpenDoor : ManagedActionProperties
   {
+    public ActionProperties_OpenDoor(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     public override unsafe GAME.TriggerAction* GetBaseAction()
     {
       return (GAME.TriggerAction*)action;
@@ -109,6 +113,10 @@ namespace QuestEditor
 
   public unsafe partial class ActionProperties_CloseDoor : ManagedActionProperties
   {
+    public ActionProperties_CloseDoor(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     public override unsafe GAME.TriggerAction* GetBaseAction()
     {
       return (GAME.TriggerAction*)action;
@@ -202,6 +210,10 @@ namespace QuestEditor
 
   public unsafe partial class ActionProperties_LockFixedItem : ManagedActionProperties
   {
+    public ActionProperties_LockFixedItem(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     public override unsafe GAME.TriggerAction* GetBaseAction()
     {
       return (GAME.TriggerAction*)action;
@@ -284,6 +296,10 @@ namespace QuestEditor
 
   public unsafe partial class ActionProperties_UnlockFixedItem : ManagedActionProperties
   {
+    public ActionProperties_UnlockFixedItem(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     public override unsafe GAME.TriggerAction* GetBaseAction()
     {
       return (GAME.TriggerAction*)action;
@@ -378,6 +394,10 @@ namespace QuestEditor
 
   public unsafe partial class ActionProperties_OpenDynGridEntrance : ManagedActionProperties
   {
+    public ActionProperties_OpenDynGridEntrance(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     public override unsafe GAME.TriggerAction* GetBaseAction()
     {
       return (GAME.TriggerAction*)action;

@@ -5,6 +5,10 @@ namespace QuestEditor;
 /// </summary>
 public unsafe class ActionProperties_OrientNPC : ManagedActionProperties
 {
+    public ActionProperties_OrientNPC(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     private GAME.Action_OrientNPC* action;
     public override GAME.TriggerAction* GetBaseAction()
     {

@@ -7,6 +7,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_RemoveItemFromInventory : ManagedActionProperties
     {
+        public ActionProperties_RemoveItemFromInventory(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_RemoveItemFromInventory* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

@@ -7,6 +7,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_RemoveTriggerToken : ManagedActionProperties
     {
+        public ActionProperties_RemoveTriggerToken(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_RemoveTriggerToken* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

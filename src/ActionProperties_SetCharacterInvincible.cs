@@ -7,6 +7,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_SetCharacterInvincible : ManagedActionProperties
     {
+        public ActionProperties_SetCharacterInvincible(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_SetCharacterInvincible* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

@@ -6,6 +6,10 @@ namespace QuestEditor;
 /// </summary>
 public unsafe class ActionProperties_SpawnEntityAtLocation : ManagedActionProperties
 {
+    public ActionProperties_SpawnEntityAtLocation(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     private GAME.Action_SpawnEntityAtLocation* action;
     public override GAME.TriggerAction* GetBaseAction()
     {

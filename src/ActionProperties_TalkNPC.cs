@@ -8,6 +8,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_TalkNPC : ManagedActionProperties
     {
+        public ActionProperties_TalkNPC(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_TalkNPC* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

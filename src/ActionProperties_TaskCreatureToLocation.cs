@@ -6,6 +6,10 @@ namespace QuestEditor;
 /// </summary>
 public unsafe class ActionProperties_TaskCreatureToLocation : ManagedActionProperties
 {
+    public ActionProperties_TaskCreatureToLocation(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+    {
+    }
+
     private GAME.Action_TaskCreatureToLocation* action;
     public override GAME.TriggerAction* GetBaseAction()
     {

@@ -8,6 +8,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_UpdateNPCDialog : ManagedActionProperties
     {
+        public ActionProperties_UpdateNPCDialog(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Action_UpdateNPCDialog* action;
         public override unsafe GAME.TriggerAction* GetBaseAction()
         {

@@ -7,7 +7,7 @@ using System.Drawing;
 /// Holds a raw pointer and a size; the pointed-to data is neither copied nor owned here.
 /// </summary>
 [Serializable]
-public class ClipboardBridge: ISerializable
+public partial class ClipboardBridge: ISerializable
 {
 	private unsafe uint* m_pData;
 	private uint m_nSize;

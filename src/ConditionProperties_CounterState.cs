@@ -14,6 +14,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_CounterState : ManagedConditionProperties
 	{
+		public ConditionProperties_CounterState(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		unsafe GAME.Condition_CounterState* condition;
 		public override unsafe GAME.TriggerCondition* GetBaseCondition()
 		{

@@ -14,6 +14,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_MonsterState : ManagedConditionProperties
 	{
+		public ConditionProperties_MonsterState(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		unsafe GAME.Condition_MonsterState* condition;
 		public override unsafe GAME.TriggerCondition* GetBaseCondition()
 		{

@@ -8,6 +8,10 @@ namespace QuestEditor
 
 	public class ConditionProperties_UseFixedItem : ManagedConditionProperties
 	{
+		public ConditionProperties_UseFixedItem(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		/// <summary>
 		/// Native condition this wrapper edits. SetBaseCondition frees the previous one before
 		/// storing a new one, so this object owns the pointer it holds.
@@ -129,6 +133,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_PickupItem : ManagedConditionProperties
 	{
+		public ConditionProperties_PickupItem(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		private unsafe GAME.Condition_PickupItem * condition;
 
 		public override unsafe GAME.TriggerCondition * GetBaseCondition()
@@ -209,6 +217,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_KillCreatureHerd : ManagedConditionProperties
 	{
+		public ConditionProperties_KillCreatureHerd(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		private unsafe GAME.Condition_KillCreatureHerd * condition;
 
 		public override unsafe GAME.TriggerCondition * GetBaseCondition()
@@ -333,6 +345,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_ConversationStart : ManagedConditionProperties
 	{
+		public ConditionProperties_ConversationStart(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		private unsafe GAME.Condition_ConversationStart * condition;
 
 		public override unsafe GAME.TriggerCondition * GetBaseCondition()
@@ -430,6 +446,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_OwnsTriggerToken : ManagedConditionProperties
 	{
+		public ConditionProperties_OwnsTriggerToken(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		private unsafe GAME.Condition_OwnsTriggerToken * condition;
 
 		public override unsafe GAME.TriggerCondition * GetBaseCondition()
@@ -508,6 +528,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_GotToken : ManagedConditionProperties
 	{
+		public ConditionProperties_GotToken(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		private unsafe GAME.Condition_GotToken * condition;
 
 		public override unsafe GAME.TriggerCondition * GetBaseCondition()
@@ -587,6 +611,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_CharacterHasItem : ManagedConditionProperties
 	{
+		public ConditionProperties_CharacterHasItem(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		private unsafe GAME.Condition_CharacterHasItem * condition;
 
 		public override unsafe GAME.TriggerCondition * GetBaseCondition()
@@ -671,6 +699,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_OnLevelLoad : ManagedConditionProperties
 	{
+		public ConditionProperties_OnLevelLoad(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		private unsafe GAME.Condition_OnLevelLoad * condition;
 
 		public override unsafe GAME.TriggerCondition * GetBaseCondition()
@@ -734,6 +766,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_OnQuestComplete : ManagedConditionProperties
 	{
+		public ConditionProperties_OnQuestComplete(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		private unsafe GAME.Condition_OnQuestComplete * condition;
 
 		public override unsafe GAME.TriggerCondition * GetBaseCondition()
@@ -815,6 +851,10 @@ namespace QuestEditor
     /// </summary>
     public class ConditionProperties_MoveCompleted : ManagedConditionProperties
     {
+        public ConditionProperties_MoveCompleted(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Condition_MoveCompleted* condition;
 
         public override unsafe GAME.TriggerCondition* GetBaseCondition()
@@ -904,6 +944,10 @@ namespace QuestEditor
     /// </summary>
     public class ConditionProperties_AnimationCompleted : ManagedConditionProperties
     {
+        public ConditionProperties_AnimationCompleted(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         private unsafe GAME.Condition_AnimationCompleted* condition;
 
         public override unsafe GAME.TriggerCondition* GetBaseCondition()

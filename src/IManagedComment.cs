@@ -1,5 +1,5 @@
 using System;
-using GAME;
+using static GAME;
 
 namespace QuestEditor
 {

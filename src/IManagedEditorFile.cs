@@ -1,5 +1,5 @@
 using System;
-using GAME;
+using static GAME;
 using System.Windows.Forms;
 using System.Collections;
 

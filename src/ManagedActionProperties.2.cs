@@ -1,6 +1,6 @@
 using System;
 
-using GAME;
+using static GAME;
 
 namespace QuestEditor
 {
@@ -11,6 +11,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_NpcPlayAnimation : ManagedActionProperties
     {
+        public ActionProperties_NpcPlayAnimation(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         /// <summary>
         /// Native action this wrapper edits. It is reached only through SetBaseAction, and all
         /// getters and setters dereference it, so it must be set before the grid reads any
@@ -154,6 +158,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_IlluminateNpc : ManagedActionProperties
     {
+        public ActionProperties_IlluminateNpc(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_IlluminateNpc* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -231,6 +239,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_HideNpc : ManagedActionProperties
     {
+        public ActionProperties_HideNpc(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_HideNpc* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -330,6 +342,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_ShowNpc : ManagedActionProperties
     {
+        public ActionProperties_ShowNpc(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_ShowNpc* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -424,6 +440,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_DisableProxy : ManagedActionProperties
     {
+        public ActionProperties_DisableProxy(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_DisableProxy* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -491,6 +511,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_RunDelayedProxy : ManagedActionProperties
     {
+        public ActionProperties_RunDelayedProxy(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_RunDelayedProxy* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -557,6 +581,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_ScreenFade : ManagedActionProperties
     {
+        public ActionProperties_ScreenFade(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_ScreenFade* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -635,6 +663,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_TeleportPlayer : ManagedActionProperties
     {
+        public ActionProperties_TeleportPlayer(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_TeleportPlayer* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -715,6 +747,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_SetTimeOfDay : ManagedActionProperties
     {
+        public ActionProperties_SetTimeOfDay(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_SetTimeOfDay* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -793,6 +829,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_FadeOutEventMusic : ManagedActionProperties
     {
+        public ActionProperties_FadeOutEventMusic(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_FadeOutEventMusic* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -860,6 +900,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_PlaySoundEffect : ManagedActionProperties
     {
+        public ActionProperties_PlaySoundEffect(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_PlaySoundEffect* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -927,6 +971,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_Play3DSound : ManagedActionProperties
     {
+        public ActionProperties_Play3DSound(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_Play3DSound* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -1001,6 +1049,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_DebugText : ManagedActionProperties
     {
+        public ActionProperties_DebugText(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_DebugText* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -1069,6 +1121,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_UpdateMapMarker : ManagedActionProperties
     {
+        public ActionProperties_UpdateMapMarker(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_UpdateMapMarker* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()
@@ -1166,6 +1222,10 @@ namespace QuestEditor
     /// </summary>
     public class ActionProperties_ClearMapMarker : ManagedActionProperties
     {
+        public ActionProperties_ClearMapMarker(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+        {
+        }
+
         unsafe GAME.Action_ClearMapMarker* action;
 
         public override unsafe GAME.TriggerAction* GetBaseAction()

@@ -24,6 +24,25 @@ namespace QuestEditor
     }
 
     /// <summary>
+    /// Makes the wrapper of the action type at actionNumber in the element table, or, for -1, of
+    /// the type named actionClassName, with a new native action of that type; spawnee stays null
+    /// past the end of the table.
+    /// </summary>
+    static unsafe void QueryActionProperties(int actionNumber, ref ManagedActionProperties spawnee, sbyte* actionClassName, Form parent)
+    {
+      spawnee = GAME.Query<ManagedActionProperties>(GAME.ActionTypes, actionNumber, actionClassName, parent);
+      spawnee?.SetBaseAction((GAME.TriggerAction*)GAME.NewElement(GAME.ActionTypes[spawnee.GetSelectionIndex()]));
+    }
+
+    /// <summary>
+    /// The action's description, each value inside {R...}.
+    /// </summary>
+    public unsafe sbyte* GetDescription()
+    {
+      return GAME.TriggerAction_GetDescription(GetBaseAction());
+    }
+
+    /// <summary>
     /// Each concrete action removes its own native object.
     /// </summary>
     public abstract override void RemoveFromParent();

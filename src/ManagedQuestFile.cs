@@ -1,6 +1,6 @@
 using System;
 
-using GAME;
+using static GAME;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
@@ -13,6 +13,66 @@ namespace QuestEditor
 		bool hasBeenEditted = false;
 
 		ArrayList managedQuestStepList;
+
+		/// <summary>
+		/// A new, empty quest.
+		/// </summary>
+		public unsafe ManagedQuestFile(Form parentForm) : base(parentForm)
+		{
+			quest = CLIInterface.CreateQuest();
+			managedQuestStepList = new ArrayList();
+		}
+
+		/// <summary>
+		/// Reads the quest of a .qst file in place of this one and wraps its steps; false, with
+		/// this quest left as it was, when the file holds no quest.
+		/// </summary>
+		public unsafe bool Load(string fileName)
+		{
+			IOStream *stream = GAME.IOStream_OpenFile(CLIInterface.ConvertString(fileName), false);
+			if (stream == null)
+			{
+				return false;
+			}
+			Quest *loadedQuest = CLIInterface.DeserializeQuest(stream);
+			GAME.IOStream_Close(stream);
+			if (loadedQuest == null)
+			{
+				return false;
+			}
+			quest = loadedQuest;
+			managedQuestStepList.Clear();
+			for (int i = 0; i < CLIInterface.GetNumQuestSteps(quest); ++i)
+			{
+				ManagedQuestStep managedQuestStep = new ManagedQuestStep(CLIInterface.GetQuestStep(quest, i), GetParentForm());
+				managedQuestStep.SetParentElement(this);
+				managedQuestStepList.Add(managedQuestStep);
+			}
+			Filename = fileName;
+			hasBeenEditted = false;
+			return true;
+		}
+
+		/// <summary>
+		/// Writes the quest to its file; false when the file can't be written.
+		/// </summary>
+		public override unsafe bool Save()
+		{
+			IOStream *stream = GAME.IOStream_OpenFile(CLIInterface.ConvertString(Filename), true);
+			if (stream == null)
+			{
+				return false;
+			}
+			Serialize(stream);
+			GAME.IOStream_Close(stream);
+			hasBeenEditted = false;
+			return true;
+		}
+
+		public override unsafe void Serialize(IOStream *stream)
+		{
+			CLIInterface.SerializeQuest(quest, stream);
+		}
 
 		/// <summary>
 		/// Adds one root node per quest step, in native order. Steps with no matching managed

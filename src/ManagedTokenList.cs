@@ -8,7 +8,7 @@ namespace QuestEditor
     /// Wraps a native token list through a raw pointer, so every call dereferences unmanaged memory
     /// and the class must be compiled with unsafe code enabled.
     /// </summary>
-    public unsafe class ManagedTokenList
+    public unsafe partial class ManagedTokenList
     {
         private GAME.TriggerTokenList* tokenList;
         private System.IO.FileInfo     fileInfo;

@@ -83,6 +83,23 @@ namespace QuestEditor
       }
     }
 
+    /// <summary>
+    /// Wraps an existing native condition: the wrapper of its type is made, then handed it.
+    /// </summary>
+    public ManagedConditionProperties ManageBaseCondition(GAME.TriggerCondition* condition)
+    {
+      ManagedConditionProperties managedCondition = ManagedConditionProperties.Spawn(GAME.TriggerCondition_GetClassName(condition), GetParentForm());
+      managedCondition.SetBaseCondition(condition);
+      return managedCondition;
+    }
+
+    public ManagedActionProperties ManageBaseAction(GAME.TriggerAction* action)
+    {
+      ManagedActionProperties managedAction = ManagedActionProperties.Spawn(GAME.TriggerAction_GetClassName(action), GetParentForm());
+      managedAction.SetBaseAction(action);
+      return managedAction;
+    }
+
     public TreeNode ExportTreeDisplay()
     {
       // The numbers are image indices: 12 for the trigger, 7 for conditions, 10 for actions, and

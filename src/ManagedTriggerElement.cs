@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using GAME;
+using static GAME;
 
 namespace QuestEditor
 {

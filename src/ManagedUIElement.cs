@@ -1,4 +1,4 @@
-using GAME;
+using static GAME;
 using System.Windows.Forms;
 
 namespace QuestEditor {
@@ -39,8 +39,16 @@ namespace QuestEditor {
 		#region IManagedComment Implementation
 
 		public virtual void SetComments(string comments) { }
+		public virtual string GetComments() { return ""; }
 
 		#endregion
+
+		/// <summary>
+		/// A native copy of the text, for the native setters.
+		/// </summary>
+		public static unsafe sbyte* ConvertString(string text) {
+			return GAME.ConvertString(text);
+		}
 
 		/// <summary>
 		/// These do nothing by default; elements that can be removed or reordered override them.

@@ -11,7 +11,7 @@ namespace QuestEditor
             Application.EnableVisualStyles();
             // Must be called before the first window is created.
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new MainForm());
+            Application.Run(new Form1());
         }
     }
 }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using GAME;
+using static GAME;
 
 namespace QuestEditor 
 {
@@ -15,6 +15,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ActionProperties_UpdateDialogTab : ManagedActionProperties
 	{
+		public ActionProperties_UpdateDialogTab(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Action_UpdateDialogTab* action;
 
@@ -114,6 +118,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ActionProperties_UpdateJournalEntry : ManagedActionProperties
 	{
+		public ActionProperties_UpdateJournalEntry(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Action_UpdateJournalEntry* action;
 
@@ -262,6 +270,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ActionProperties_CompleteQuestNow : ManagedActionProperties
 	{
+		public ActionProperties_CompleteQuestNow(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Action_CompleteQuestNow* action;
 
@@ -340,6 +352,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ActionProperties_SendTutorialEvent : ManagedActionProperties
 	{
+		public ActionProperties_SendTutorialEvent(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Action_SendTutorialEvent* action;
 
@@ -418,6 +434,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ActionProperties_ScreenShake : ManagedActionProperties
 	{
+		public ActionProperties_ScreenShake(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Action_ScreenShake* action;
 
@@ -506,6 +526,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ActionProperties_CounterUpdate : ManagedActionProperties
 	{
+		public ActionProperties_CounterUpdate(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Action_CounterUpdate* action;
 
@@ -632,6 +656,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ActionProperties_MonsterSkills : ManagedActionProperties
 	{
+		public ActionProperties_MonsterSkills(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Action_MonsterSkills* action;
 
@@ -734,6 +762,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ActionProperties_ResetTrigger : ManagedActionProperties
 	{
+		public ActionProperties_ResetTrigger(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Action_ResetTrigger* action;
 
@@ -865,6 +897,14 @@ namespace QuestEditor
 			return managedCondition;
 		}
 
+		/// <summary>
+		/// The condition's description, each value inside {R...}.
+		/// </summary>
+		public unsafe sbyte* GetDescription()
+		{
+			return GAME.TriggerCondition_GetDescription(GetBaseCondition());
+		}
+
 		#region Virtual members
 		/// <summary>
 		/// The Not flag is exposed as a plain property so the grid can edit it. Storage stays in
@@ -893,6 +933,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_EnterVolume : ManagedConditionProperties
 	{
+		public ConditionProperties_EnterVolume(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Condition_EnterVolume* condition;
 
@@ -996,6 +1040,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_ExitVolume : ManagedConditionProperties
 	{
+		public ConditionProperties_ExitVolume(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Condition_ExitVolume* condition;
 
@@ -1083,6 +1131,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_KillCreature : ManagedConditionProperties
 	{
+		public ConditionProperties_KillCreature(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Condition_KillCreature* condition;
 
@@ -1184,6 +1236,10 @@ namespace QuestEditor
 	/// </summary>
 	public class ConditionProperties_KillAllCreaturesFromProxy : ManagedConditionProperties
 	{
+		public ConditionProperties_KillAllCreaturesFromProxy(int selectionIndex, System.Windows.Forms.Form parent) : base(selectionIndex, parent)
+		{
+		}
+
 		#region Construction
         unsafe Condition_KillAllCreaturesFromProxy* condition;
 

@@ -1,0 +1,87 @@
+using QuestEditor;
+
+/// <summary>
+/// The element table: every action type and every condition type that the program joins, in the
+/// order of the pickers, with its description and its fields and their defaults.
+/// </summary>
+public static partial class GAME
+{
+    internal static readonly ElementType[] ActionTypes =
+    {
+        new ElementType(typeof(ActionProperties_BestowTriggerToken), "Bestow trigger token <Token>", "Token", ""),
+        new ElementType(typeof(ActionProperties_BoatDialog), "Boat dialog <Tag> of <NPC> at (<X>, <Y>, <Z>), on <OnOff>", "NPC", "", "Tag", "", "OnOff", false, "X", 0, "Y", 0, "Z", 0),
+        new ElementType(typeof(ActionProperties_ClearNPCDialog), "Clear the dialog of <NPC>", "NPC", ""),
+        new ElementType(typeof(ActionProperties_DispenseItemFromChest), "Dispense <ItemNormal> / <ItemEpic> / <ItemLegendary> from chest <Chest>", "Chest", "", "ItemNormal", "", "ItemEpic", "", "ItemLegendary", ""),
+        new ElementType(typeof(ActionProperties_DispenseItemFromNpc), "Dispense <ItemNormal> / <ItemEpic> / <ItemLegendary> from <Npc>", "Npc", "", "IsPerPartyMember", false, "CanReFire", false, "ItemNormal", "", "ItemEpic", "", "ItemLegendary", ""),
+        new ElementType(typeof(ActionProperties_DropItemFromNpc), "Drop <ItemNormal> / <ItemEpic> / <ItemLegendary> from <Npc>", "Npc", "", "ItemNormal", "", "ItemEpic", "", "ItemLegendary", ""),
+        new ElementType(typeof(ActionProperties_FadeInMusic), "Fade in the music"),
+        new ElementType(typeof(ActionProperties_FadeOutMusic), "Fade out the music"),
+        new ElementType(typeof(ActionProperties_FireSkill), "Fire skill <Skill> from <Source> at <Target>", "Skill", "", "Source", "", "Target", "", "Location", "", "AllowInterruptions", false, "UseActionTarget", false, "QuestSkill", false),
+        new ElementType(typeof(ActionProperties_GiveAttributePoints), "Give <AttributePointsNormal> / <AttributePointsEpic> / <AttributePointsLegendary> attribute points", "RegionNumber", 0, "LocationTag", "", "TitleTag", "", "AttributePointsNormal", 0, "AttributePointsEpic", 0, "AttributePointsLegendary", 0),
+        new ElementType(typeof(ActionProperties_GiveExp), "Give <ExperienceNormal> / <ExperienceEpic> / <ExperienceLegendary> experience", "RegionNumber", 0, "LocationTag", "", "TitleTag", "", "ExperienceNormal", 0, "ExperienceEpic", 0, "ExperienceLegendary", 0),
+        new ElementType(typeof(ActionProperties_GiveItem), "Give <NumNormal> <ItemNormal> / <NumEpic> <ItemEpic> / <NumLegendary> <ItemLegendary>", "RegionNumber", 0, "LocationTag", "", "TitleTag", "", "ItemNormal", "", "ItemEpic", "", "ItemLegendary", "", "NumNormal", 0, "NumEpic", 0, "NumLegendary", 0),
+        new ElementType(typeof(ActionProperties_GiveMoney), "Give <MoneyNormal> / <MoneyEpic> / <MoneyLegendary> gold", "RegionNumber", 0, "LocationTag", "", "TitleTag", "", "MoneyNormal", 0, "MoneyEpic", 0, "MoneyLegendary", 0),
+        new ElementType(typeof(ActionProperties_GiveSkillPoints), "Give <SkillPointsNormal> / <SkillPointsEpic> / <SkillPointsLegendary> points of skill <Skill>", "RegionNumber", 0, "LocationTag", "", "TitleTag", "", "Skill", "", "SkillPointsNormal", 0, "SkillPointsEpic", 0, "SkillPointsLegendary", 0),
+        new ElementType(typeof(ActionProperties_KillCreature), "Kill creature <CreatureDatabaseRecord>", "CreatureDatabaseRecord", "", "CanReFire", false),
+        new ElementType(typeof(ActionProperties_LoadAmbientPlaylist), "Load ambient playlist <Ambient>", "Ambient", ""),
+        new ElementType(typeof(ActionProperties_LoadEventMusic), "Load event music <Music>", "Music", ""),
+        new ElementType(typeof(ActionProperties_LoadMusicPlaylist), "Load music playlist <Music>", "Music", ""),
+        new ElementType(typeof(ActionProperties_OpenDoor), "Open door <Door>", "Door", "", "CanReFire", false),
+        new ElementType(typeof(ActionProperties_CloseDoor), "Close door <Door>", "Door", "", "CanReFire", false),
+        new ElementType(typeof(ActionProperties_LockFixedItem), "Lock <FixedItem>", "FixedItem", ""),
+        new ElementType(typeof(ActionProperties_UnlockFixedItem), "Unlock <FixedItem>", "FixedItem", "", "CanReFire", false),
+        new ElementType(typeof(ActionProperties_OpenDynGridEntrance), "Open grid entrance <DynGridEntrance>", "DynGridEntrance", "", "CanReFire", false),
+        new ElementType(typeof(ActionProperties_OrientNPC), "Turn <Creature> towards <Location>", "Creature", "", "Location", "", "CanReFire", false),
+        new ElementType(typeof(ActionProperties_RemoveItemFromInventory), "Remove <Item> from the inventory", "Item", ""),
+        new ElementType(typeof(ActionProperties_RemoveTriggerToken), "Remove trigger token <Token>", "Token", ""),
+        new ElementType(typeof(ActionProperties_SetCharacterInvincible), "Set <Npc> invincible <Invincible>", "Npc", "", "Invincible", false, "CanReFire", false),
+        new ElementType(typeof(ActionProperties_SpawnEntityAtLocation), "Spawn <Entity> at <Location>", "Entity", "", "Location", ""),
+        new ElementType(typeof(ActionProperties_TalkNPC), "Talk to <NPC>", "NPC", "", "DoDialogWindow", false),
+        new ElementType(typeof(ActionProperties_TaskCreatureToLocation), "Send <Creature> to <Location>", "Creature", "", "Location", "", "Fight", false, "CanReFire", false, "IdTag", ""),
+        new ElementType(typeof(ActionProperties_UpdateNPCDialog), "Give <NPC> the dialog <DialogPak>", "NPC", "", "DialogPak", ""),
+        new ElementType(typeof(ActionProperties_NpcPlayAnimation), "<Npc> plays animation <IdTag>", "Npc", "", "AllowInterruptions", false, "Looping", false, "IdTag", ""),
+        new ElementType(typeof(ActionProperties_IlluminateNpc), "Illuminate <Npc> with type <Type>", "Npc", "", "Type", 0),
+        new ElementType(typeof(ActionProperties_HideNpc), "Hide <Npc>", "Npc", "", "IsFade", false, "FadeTime", 0f, "CanReFire", false),
+        new ElementType(typeof(ActionProperties_ShowNpc), "Show <Npc>", "Npc", "", "IsFade", false, "FadeTime", 0f, "CanReFire", false),
+        new ElementType(typeof(ActionProperties_DisableProxy), "Disable proxy <Proxy>", "Proxy", ""),
+        new ElementType(typeof(ActionProperties_RunDelayedProxy), "Run delayed proxy <Proxy>", "Proxy", ""),
+        new ElementType(typeof(ActionProperties_ScreenFade), "Fade the screen over <FadeInOutTime> s, black for <BlackoutTime> s", "FadeInOutTime", 0f, "BlackoutTime", 0f),
+        new ElementType(typeof(ActionProperties_TeleportPlayer), "Teleport the player to (<X>, <Y>, <Z>)", "X", 0f, "Y", 0f, "Z", 0f),
+        new ElementType(typeof(ActionProperties_SetTimeOfDay), "Set the time of day to <TimeOfDay>", "TimeOfDay", 0f, "EnableTimeAdvance", false),
+        new ElementType(typeof(ActionProperties_FadeOutEventMusic), "Fade out the event music over <FadeTimeInSecs> s", "FadeTimeInSecs", 0f),
+        new ElementType(typeof(ActionProperties_PlaySoundEffect), "Play sound <SoundPak>", "SoundPak", ""),
+        new ElementType(typeof(ActionProperties_Play3DSound), "Play sound <SoundPak> at <Entity>", "SoundPak", "", "Entity", ""),
+        new ElementType(typeof(ActionProperties_DebugText), "Debug text <DebugText>", "DebugText", ""),
+        new ElementType(typeof(ActionProperties_UpdateMapMarker), "Update map marker <DescriptionTag>", "DoSound", false, "DoCompleteBulletPoint", 0, "DescriptionTag", "", "BulletPointTag", ""),
+        new ElementType(typeof(ActionProperties_ClearMapMarker), "Clear the map marker", "DoSound", false),
+        new ElementType(typeof(ActionProperties_UpdateDialogTab), "Update the dialog tab with <DialogPak>", "DialogPak", ""),
+        new ElementType(typeof(ActionProperties_UpdateJournalEntry), "Update journal entry <TitleTag>", "DoSound", false, "RegionNumber", 0, "LocationTag", "", "TitleTag", "", "FullTextTag", "", "DoComplete", false),
+        new ElementType(typeof(ActionProperties_CompleteQuestNow), "Complete quest <QuestFile> now", "QuestFile", ""),
+        new ElementType(typeof(ActionProperties_SendTutorialEvent), "Send tutorial event <Index>", "Index", 0),
+        new ElementType(typeof(ActionProperties_ScreenShake), "Shake the screen for <Duration> with amplitude <Amplitude>", "Duration", 0, "Amplitude", 0),
+        new ElementType(typeof(ActionProperties_CounterUpdate), "Update counter <Name> by mode <Mode> with <Value>", "Name", "", "Mode", 0, "Value", 0),
+        new ElementType(typeof(ActionProperties_MonsterSkills), "Turn monster skill <Name> by mode <Mode>", "Name", "", "Mode", 0),
+        new ElementType(typeof(ActionProperties_ResetTrigger), "Reset trigger <Name>", "Name", ""),
+    };
+
+    internal static readonly ElementType[] ConditionTypes =
+    {
+        new ElementType(typeof(ConditionProperties_UseFixedItem), "Use fixed item <ItemDatabaseRecord>", "ItemDatabaseRecord", ""),
+        new ElementType(typeof(ConditionProperties_PickupItem), "Pick up <ItemDatabaseRecord>", "ItemDatabaseRecord", ""),
+        new ElementType(typeof(ConditionProperties_KillCreatureHerd), "Kill <Number> of <CreatureDatabaseRecord>", "CreatureDatabaseRecord", "", "IsQuestCritical", false, "Number", 0, "QuestWindowText", ""),
+        new ElementType(typeof(ConditionProperties_ConversationStart), "Conversation starts with <NPC>", "NPC", "", "IsQuestCritical", false),
+        new ElementType(typeof(ConditionProperties_OwnsTriggerToken), "Owns trigger token <Token>", "Token", ""),
+        new ElementType(typeof(ConditionProperties_GotToken), "Got trigger token <Token>", "Token", ""),
+        new ElementType(typeof(ConditionProperties_CharacterHasItem), "Character has <Item>", "Item", ""),
+        new ElementType(typeof(ConditionProperties_OnLevelLoad), "On level load"),
+        new ElementType(typeof(ConditionProperties_OnQuestComplete), "On completion of quest <QuestFile>", "QuestFile", ""),
+        new ElementType(typeof(ConditionProperties_MoveCompleted), "<CharacterDatabaseRecord> completed move <IdTag>", "CharacterDatabaseRecord", "", "IdTag", ""),
+        new ElementType(typeof(ConditionProperties_AnimationCompleted), "<CharacterDatabaseRecord> completed animation <IdTag>", "CharacterDatabaseRecord", "", "IdTag", ""),
+        new ElementType(typeof(ConditionProperties_EnterVolume), "<EntityDatabaseRecord> enters volume <BaseDatabaseRecord>", "BaseDatabaseRecord", "", "EntityDatabaseRecord", ""),
+        new ElementType(typeof(ConditionProperties_ExitVolume), "Exit volume <BaseDatabaseRecord>", "BaseDatabaseRecord", ""),
+        new ElementType(typeof(ConditionProperties_KillCreature), "Kill <CreatureDatabaseRecord>", "CreatureDatabaseRecord", "", "IsQuestCritical", false),
+        new ElementType(typeof(ConditionProperties_KillAllCreaturesFromProxy), "Kill all creatures from proxy <ProxyDatabaseRecord>", "ProxyDatabaseRecord", "", "IsQuestCritical", false),
+        new ElementType(typeof(ConditionProperties_CounterState), "Counter <Name> by mode <Mode> with <Value>", "Name", "", "Mode", 0, "Value", 0),
+        new ElementType(typeof(ConditionProperties_MonsterState), "Monster <CharacterDatabaseRecord> of type <Type> by mode <Mode> with <Value>", "CharacterDatabaseRecord", "", "Type", 0, "Mode", 0, "Value", 0),
+    };
+}
