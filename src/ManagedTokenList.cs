@@ -8,10 +8,19 @@ namespace QuestEditor
     /// Wraps a native token list through a raw pointer, so every call dereferences unmanaged memory
     /// and the class must be compiled with unsafe code enabled.
     /// </summary>
-    public unsafe partial class ManagedTokenList
+    public unsafe class ManagedTokenList
     {
         private GAME.TriggerTokenList* tokenList;
         private System.IO.FileInfo     fileInfo;
+
+        /// <summary>
+        /// The token list of the token file.
+        /// </summary>
+        public ManagedTokenList(System.IO.FileInfo file)
+        {
+            fileInfo = file;
+            tokenList = GAME.TriggerTokenList_Open(Module.ConvertString(file.FullName));
+        }
 
         public System.IO.FileInfo FileInfo
         {
