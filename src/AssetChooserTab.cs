@@ -1,6 +1,7 @@
 namespace QuestEditor
 {
   using System;
+  using System.Collections;
   using System.Windows.Forms;
   using System.IO;
 
@@ -19,7 +20,7 @@ namespace QuestEditor
     private TreeView directoryTreeView;
 
     /// <summary>
-    /// Assigned in InitializeComponent, if at all; not read in this file.
+    /// The game folder, assigned in InitializeComponent; InitializeFileView browses under it.
     /// </summary>
     DirectoryInfo rootDirectory;
 
@@ -29,6 +30,79 @@ namespace QuestEditor
     public AssetChooserTab(string baseDirectory, Form1 parent)
     {
       InitializeComponent(baseDirectory, parent);
+    }
+
+    /// <summary>
+    /// Makes the tree view that fills the tab, with the parent's asset images, and shows the
+    /// game folder's Database in it.
+    /// </summary>
+    private void InitializeComponent(string baseDirectory, Form1 parent)
+    {
+      this.directoryTreeView = new TreeView();
+      this.SuspendLayout();
+
+      this.directoryTreeView.Dock = DockStyle.Fill;
+      this.directoryTreeView.HideSelection = false;
+      this.directoryTreeView.ImageList = parent.GetAssetChooserImageList();
+      this.directoryTreeView.Name = "directoryTreeView";
+      this.directoryTreeView.TabIndex = 0;
+      this.directoryTreeView.BeforeExpand += new TreeViewCancelEventHandler(this.directoryTreeView_BeforeExpand);
+
+      this.Controls.Add(this.directoryTreeView);
+      this.ResumeLayout(false);
+
+      this.rootDirectory = new DirectoryInfo(baseDirectory);
+      InitializeFileView(/*NO MOD*/"");
+    }
+
+    /// <summary>
+    /// Fills the tree with the folders and files under the game folder's Database, or under the
+    /// mod's folder in CustomMaps when a mod is named. Every node holds its path relative to that
+    /// folder, '/'-separated. A missing folder leaves the tree empty.
+    /// </summary>
+    public void InitializeFileView(string modName)
+    {
+      string folder;
+      if ((modName != null) && (modName.Length > 0))
+      {
+        folder = Path.Combine(Path.Combine(rootDirectory.FullName, "CustomMaps"), modName);
+      }
+      else
+      {
+        folder = Path.Combine(rootDirectory.FullName, "Database");
+      }
+
+      directoryTreeView.BeginUpdate();
+      directoryTreeView.Nodes.Clear();
+      try
+      {
+        string[] files = Directory.GetFiles(folder, "*", SearchOption.AllDirectories);
+        for (int i = 0; i < files.Length; ++i)
+        {
+          files[i] = files[i].Substring(folder.Length + 1).Replace(Path.DirectorySeparatorChar, '/');
+        }
+        Array.Sort(files, StringComparer.OrdinalIgnoreCase);
+
+        // As Module.AddFilesToTree: every folder first, so each file finds its folder's node.
+        TreeNode root = new TreeNode();
+        Hashtable dirCache = new Hashtable();
+        foreach (string file in files)
+        {
+          Module.AddPathToTree(file, root, dirCache);
+        }
+        foreach (string file in files)
+        {
+          Module.AddFileToTree(file, root, dirCache);
+        }
+        TreeNode[] nodes = new TreeNode[root.Nodes.Count];
+        root.Nodes.CopyTo(nodes, 0);
+        root.Nodes.Clear();
+        directoryTreeView.Nodes.AddRange(nodes);
+      }
+      catch (DirectoryNotFoundException)
+      {
+      }
+      directoryTreeView.EndUpdate();
     }
 
     /// <summary>
