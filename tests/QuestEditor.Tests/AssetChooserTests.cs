@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Design;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using QuestEditor;
 using Xunit;
@@ -85,5 +88,100 @@ public class AssetChooserTests : IDisposable
         Assert.Equal(DialogResult.OK, ok.DialogResult);
         dialog.NewTabName = "";
         Assert.False(ok.Enabled);
+    }
+
+    class Context : ITypeDescriptorContext
+    {
+        public object Instance { get; set; }
+        public IContainer Container { get { return null; } }
+        public PropertyDescriptor PropertyDescriptor { get { return null; } }
+        public void OnComponentChanged() { }
+        public bool OnComponentChanging() { return true; }
+        public object GetService(Type serviceType) { return null; }
+    }
+
+    // Runs the action while a timer answers the first modal dialog of type T.
+    static void Answer<T>(Action<T> answer, Action action) where T : Form
+    {
+        Timer timer = new Timer();
+        timer.Interval = 50;
+        timer.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form is T)
+                {
+                    timer.Stop();
+                    answer((T)form);
+                    return;
+                }
+            }
+        };
+        timer.Start();
+        action();
+        timer.Dispose();
+    }
+
+    // The main window over the test's game folder, with one tab added through its add button.
+    void WithForm(Action<Form1, AssetChooserTab> test)
+    {
+        string ini = Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "QuestEditor.ini");
+        string saved = File.ReadAllText(ini);
+        File.WriteAllText(ini, "RootDirectory=" + root + "/\nAssetChooserTabs=\n");
+        try
+        {
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                Answer<AddAssetChooserTab>(dialog =>
+                {
+                    dialog.NewTabName = "Items";
+                    ((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick();
+                }, ((Button)form.Controls.Find("addNewChooserButton", true)[0]).PerformClick);
+                TabControl tabs = (TabControl)form.Controls.Find("assetChooserTabControl", true)[0];
+                AssetChooserTab tab = (AssetChooserTab)tabs.SelectedTab;
+                Assert.Equal("Items", tab.Text);
+                test(form, tab);
+            }
+        }
+        finally
+        {
+            File.WriteAllText(ini, saved);
+        }
+    }
+
+    [Fact]
+    public unsafe void AssetFieldTakesTheFileSelectedInTheTab()
+    {
+        WithForm((form, tab) =>
+        {
+            ManagedActionProperties action = ManagedActionProperties.Spawn(GAME.ConvertString("Action_GiveItem"), form);
+            UITypeEditor editor = (UITypeEditor)TypeDescriptor.GetProperties(action)["ItemNormal"].GetEditor(typeof(UITypeEditor));
+            Context context = new Context { Instance = action };
+            TreeView tree = tab.GetDirectoryTreeView();
+            tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+            Assert.Equal("records/items/sword.dbr", editor.EditValue(context, null, "old"));
+            tree.SelectedNode = tree.Nodes[0];
+            Assert.Equal("old", editor.EditValue(context, null, "old"));
+        });
+    }
+
+    [Fact]
+    public void SelectModListsCustomMapsAndReRootsTheTabs()
+    {
+        WithForm((form, tab) =>
+        {
+            MenuItem selectMod = (MenuItem)typeof(Form1).GetField("menuItemSelectMod", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            string mods = null;
+            Answer<ModSelectForm>(dialog =>
+            {
+                ListBox list = (ListBox)dialog.Controls.Find("modListBox", true)[0];
+                mods = string.Join(", ", list.Items.Cast<object>());
+                list.SelectedIndex = 1;
+                ((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick();
+            }, selectMod.PerformClick);
+            Assert.Equal("<None>, MyMod", mods);
+            Assert.Equal("D maps:maps, F maps/town.map:town.map", Listing(tab));
+        });
     }
 }
