@@ -400,6 +400,8 @@ namespace QuestEditor
 				// Every node in this tree must carry a ManagedDialogLine in Tag, or the cast
 				// throws.
 				this.selectedDialogLine = (ManagedDialogLine)selectedNode.Tag;
+				this.textTagTextBox.Text   = this.selectedDialogLine.TextTag;
+				this.soundFileTextBox.Text = this.selectedDialogLine.SoundFile;
 				this.Refresh();
 			}
 		}
@@ -416,7 +418,7 @@ namespace QuestEditor
 		}
 
 		private System.IO.FileInfo fullAudioFileInfo   = null;
-		private bool               isPlayButton;
+		private bool               isPlayButton        = true;
 		private bool               hasStartedPlayback  = false;
 
 		private void playPauseButton_Click(object sender, System.EventArgs e)
@@ -484,6 +486,27 @@ namespace QuestEditor
 
 				// Clearing this makes the next play reopen the clip and start it from 0.
 				this.hasStartedPlayback = false;
+			}
+		}
+
+		// winmm's MCI command interface; under Mono stubs/winmm stands in for it and records the strings.
+		[DllImport("winmm.dll")]
+		private static extern int mciSendString(string command, System.Text.StringBuilder returnString, int returnLength, IntPtr callback);
+
+		private void SendMCIString(string mciString)
+		{
+			mciSendString(mciString, null, 0, IntPtr.Zero);
+		}
+
+		private void DialogAuditionForm_Load(object sender, System.EventArgs e)
+		{
+			// Each added pak is listed by its file name, the node keeping the pak.
+			for (int i = 0; i < this.dialogPakFileCount; i++)
+			{
+				ManagedDialogPak dialogPak = (ManagedDialogPak)this.dialogPakFiles.GetValue(i);
+				TreeNode name = new TreeNode(dialogPak.ToString(),0,0);
+				name.Tag = dialogPak;
+				this.dialogPakTreeView.Nodes.Add(name);
 			}
 		}
 
