@@ -700,6 +700,116 @@ namespace QuestEditor
 			openedFiles.Sort(comparer);
 		}
 
+        /// <summary>
+        /// Asks for quest files, in the folder last opened, and opens each of them.
+        /// </summary>
+        public void OpenQuestEditorFile()
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = GetAppropriateManagedFileType(".qst").GetFileType();
+            dialog.Title = "Open Quest Files";
+            dialog.Multiselect = true;
+            if ((lastOpenFileDialogDirectory != null) && (lastOpenFileDialogDirectory.Length > 0))
+            {
+                dialog.InitialDirectory = lastOpenFileDialogDirectory;
+            }
+
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                foreach (String path in dialog.FileNames)
+                {
+                    OpenQuestEditorFile(path);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the file into the files tree and makes it the active document; the file keeps its
+        /// name, so a save writes back to it.
+        /// </summary>
+        public void OpenQuestEditorFile(String path)
+        {
+            FileInfo info = new FileInfo(path);
+            lastOpenFileDialogDirectory = info.Directory.FullName;
+            ManagedQuestFile questFile = GetAppropriateManagedFileType(info.Extension) as ManagedQuestFile;
+            if ((questFile == null) || !questFile.Load(info.FullName))
+            {
+                MessageBox.Show("Could not open " + path + ".");
+                return;
+            }
+            openedFiles.Add(questFile);
+            RefreshAllFilesView();
+            OnSelectActiveDocument(ReselectEmbeddedTreeNode(filesTreeView, questFile).Tag);
+        }
+
+        /// <summary>
+        /// Prints the active quest as the quest tree shows it; with no active file nothing is
+        /// printed.
+        /// </summary>
+        public void PrintQuestWindow()
+        {
+            if (activeFile != null)
+            {
+                PrintDialog printDialog = new PrintDialog();
+                printDialog.Document = CreatePrintDocument();
+                if (printDialog.ShowDialog() == DialogResult.OK)
+                {
+                    printDialog.Document.Print();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A line for each node of the quest tree, in tree order, indented by its depth and
+        /// followed by its comment.
+        /// </summary>
+        public ArrayList GetPrintLines()
+        {
+            ArrayList lines = new ArrayList();
+            AddPrintLines(fileDisplayTreeView.Nodes, "", lines);
+            return lines;
+        }
+
+        private void AddPrintLines(TreeNodeCollection nodes, String indent, ArrayList lines)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                String line = indent + node.Text;
+                IManagedComment comment = node.Tag as IManagedComment;
+                if ((comment != null) && (comment.GetComments().Length > 0))
+                {
+                    line += "  // " + comment.GetComments();
+                }
+                lines.Add(line);
+                AddPrintLines(node.Nodes, indent + "    ", lines);
+            }
+        }
+
+        /// <summary>
+        /// The print lines over as many pages as they need.
+        /// </summary>
+        public System.Drawing.Printing.PrintDocument CreatePrintDocument()
+        {
+            ArrayList lines = GetPrintLines();
+            int nextLine = 0;
+            System.Drawing.Printing.PrintDocument document = new System.Drawing.Printing.PrintDocument();
+            document.DocumentName = activeFile.ToString();
+            document.BeginPrint += delegate { nextLine = 0; };
+            document.PrintPage += delegate(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+            {
+                float y = e.MarginBounds.Top;
+                float lineHeight = Font.GetHeight(e.Graphics);
+                while ((nextLine < lines.Count) && (y + lineHeight <= e.MarginBounds.Bottom))
+                {
+                    e.Graphics.DrawString((String)lines[nextLine], Font, Brushes.Black, e.MarginBounds.Left, y);
+                    y += lineHeight;
+                    nextLine++;
+                }
+                e.HasMorePages = nextLine < lines.Count;
+            };
+            return document;
+        }
+
 
 
 
@@ -1212,6 +1322,39 @@ namespace QuestEditor
 
 
         // edit menu
+        // Puts the selected condition or action on the clipboard, as the bytes it serializes to.
+        private unsafe void menuItemCopy_Click(object sender, EventArgs e)
+        {
+            TreeNode node = fileDisplayTreeView.SelectedNode;
+            ManagedTriggerElement element = (node != null) ? node.Tag as ManagedTriggerElement : null;
+            if (element != null)
+            {
+                int size;
+                GAME.IOStream* stream = GAME.IOStream_OpenMemory(null, 0);
+                element.Serialize(stream);
+                uint* data = GAME.IOStream_CopyData(stream, out size);
+                GAME.IOStream_Close(stream);
+                Clipboard.SetDataObject(new DataObject(new ClipboardBridge(data, size)), true);
+            }
+        }
+
+        // Adds a copy of the clipboard's condition or action under the selected Conditions or
+        // Actions node.
+        private void menuItemPaste_Click(object sender, EventArgs e)
+        {
+            TreeNode node = fileDisplayTreeView.SelectedNode;
+            ManagedQuestFile questFile = activeFile as ManagedQuestFile;
+            IDataObject clipboard = Clipboard.GetDataObject();
+            ClipboardBridge bridge = (clipboard != null) ? clipboard.GetData(typeof(ClipboardBridge)) as ClipboardBridge : null;
+            if ((node != null) && (questFile != null) && (bridge != null))
+            {
+                if (questFile.OnNodePaste(node, bridge))
+                {
+                    RefreshFileDisplayView();
+                }
+            }
+        }
+
         private void menuItemCut_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.TreeNode node;

@@ -215,6 +215,35 @@ namespace QuestEditor
 			return result;
 		}
 
+		/// <summary>
+		/// Adds the condition or action that the clipboard's bytes hold under the selected
+		/// Conditions or Actions node of a trigger; an element of the other kind is not pasted.
+		/// </summary>
+		public unsafe bool OnNodePaste(TreeNode selectedNode, ClipboardBridge bridge)
+		{
+			bool result = false;
+			string group = selectedNode.Tag.ToString();
+			if (group.Equals("Conditions") || group.Equals("Actions"))
+			{
+				ManagedTrigger parentManagedTrigger = FindNodeTriggerParent(selectedNode);
+				IOStream *stream = GAME.IOStream_OpenMemory(bridge.GetData(), bridge.GetSize());
+				sbyte *className = GAME.IOStream_PeekClassName(stream);
+				if (group.Equals("Conditions") && new string(className).StartsWith("Condition_"))
+				{
+					GAME.TriggerCondition_Deserialize(parentManagedTrigger.SpawnCondition(selectedNode, className).GetBaseCondition(), stream);
+					result = true;
+				}
+				else if (group.Equals("Actions") && new string(className).StartsWith("Action_"))
+				{
+					GAME.TriggerAction_Deserialize(parentManagedTrigger.SpawnAction(selectedNode, className).GetBaseAction(), stream);
+					result = true;
+				}
+				GAME.IOStream_Close(stream);
+				hasBeenEditted |= result;
+			}
+			return result;
+		}
+
 		public override void	HandleTokenSelection(object selectedObject, string selectedToken)
 		{
 			if (selectedObject != null)

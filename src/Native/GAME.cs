@@ -236,7 +236,10 @@ public static unsafe partial class GAME
     public static IOStream* IOStream_OpenMemory(void* data, uint size)
     {
         byte[] bytes = new byte[size];
-        Marshal.Copy((IntPtr)data, bytes, 0, (int)size);
+        if (size != 0)
+        {
+            Marshal.Copy((IntPtr)data, bytes, 0, (int)size);
+        }
         MemoryStream memory = new MemoryStream();
         memory.Write(bytes, 0, bytes.Length);
         memory.Position = 0;
