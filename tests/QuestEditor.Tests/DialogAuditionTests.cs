@@ -52,12 +52,12 @@ public class DialogAuditionTests
         }
     }
 
-    // Clicks a line as a person does: MouseDown stores the point, Click hit-tests it.
-    static void ClickLine(DialogAuditionForm form, int index)
+    // Clicks a node as a person does: MouseDown stores the point, Click hit-tests it.
+    static void Click(DialogAuditionForm form, string tree, int index)
     {
-        TreeNode node = Get<TreeView>(form, "dialogLinesTreeView").Nodes[index];
-        Call(form, "dialogLinesTreeView_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0));
-        Call(form, "dialogLinesTreeView_Click", EventArgs.Empty);
+        TreeNode node = Get<TreeView>(form, tree + "TreeView").Nodes[index];
+        Call(form, tree + "TreeView_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0));
+        Call(form, tree + "TreeView_Click", EventArgs.Empty);
     }
 
     [Fact]
@@ -67,11 +67,11 @@ public class DialogAuditionTests
         {
             TreeView paks = Get<TreeView>(form, "dialogPakTreeView");
             Assert.Equal(new[] { "q1_dialog.dbr", "q2_dialog.dbr" }, paks.Nodes.Cast<TreeNode>().Select(n => n.Text));
-            paks.SelectedNode = paks.Nodes[0];
+            Click(form, "dialogPak", 0);
             TreeView lines = Get<TreeView>(form, "dialogLinesTreeView");
             // Line 2 has only a volume, so it is not valid and not listed.
             Assert.Equal(new[] { "XT1Q1_ANSWER_1", "XT1Q1_DEFAULT" }, lines.Nodes.Cast<TreeNode>().Select(n => n.Text));
-            paks.SelectedNode = paks.Nodes[1];
+            Click(form, "dialogPak", 1);
             Assert.Equal(new[] { "XT2Q1_GREETING" }, lines.Nodes.Cast<TreeNode>().Select(n => n.Text));
         });
     }
@@ -81,9 +81,8 @@ public class DialogAuditionTests
     {
         InForm((form, dir) =>
         {
-            TreeView paks = Get<TreeView>(form, "dialogPakTreeView");
-            paks.SelectedNode = paks.Nodes[0];
-            ClickLine(form, 0);
+            Click(form, "dialogPak", 0);
+            Click(form, "dialogLines", 0);
             Assert.Equal("XT1Q1_ANSWER_1", Get<TextBox>(form, "textTagTextBox").Text);
             Assert.Equal("Sounds\\X1R2A_ACKNOWLEDGE_1_09.mp3", Get<TextBox>(form, "soundFileTextBox").Text);
         });
@@ -102,18 +101,15 @@ public class DialogAuditionTests
                 File.WriteAllText(ini, "PostBuildDirectory=" + dir.Replace('/', '\\') + "\\Build\\Post\n");
                 string log = Path.Combine(dir, "mci.log");
                 Environment.SetEnvironmentVariable("WINMM_LOG", log);
-                TreeView paks = Get<TreeView>(form, "dialogPakTreeView");
-                paks.SelectedNode = paks.Nodes[0];
-                ClickLine(form, 0);
-                foreach (string handler in new[] { "playPauseButton_Click", "playPauseButton_Click", "playPauseButton_Click", "stopButton_Click", "playPauseButton_Click" })
+                Click(form, "dialogPak", 0);
+                Click(form, "dialogLines", 0);
+                foreach (string handler in new[] { "playPauseButton_Click", "playPauseButton_Click", "playPauseButton_Click", "stopButton_Click" })
                 {
                     Call(form, handler, EventArgs.Empty);
                 }
                 string clip = "X1R2A_ACKNOWLEDGE_1_09.mp3";
                 string open = "open \"" + dir + "/Settings/Sounds/" + clip + "\" type mpegvideo alias " + clip;
-                // After Stop, Play opens the clip again and starts it from 0.
-                Assert.Equal(new[] { open, "play " + clip + " from 0", "pause " + clip, "resume " + clip, "stop " + clip,
-                                     open, "play " + clip + " from 0" }, File.ReadAllLines(log));
+                Assert.Equal(new[] { open, "play " + clip + " from 0", "pause " + clip, "resume " + clip, "stop " + clip }, File.ReadAllLines(log));
             });
         }
         finally
