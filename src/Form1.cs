@@ -754,7 +754,14 @@ namespace QuestEditor
                 printDialog.Document = CreatePrintDocument();
                 if (printDialog.ShowDialog() == DialogResult.OK)
                 {
-                    printDialog.Document.Print();
+                    try
+                    {
+                        printDialog.Document.Print();
+                    }
+                    catch (System.Drawing.Printing.InvalidPrinterException exception)
+                    {
+                        MessageBox.Show(exception.Message, "Print");
+                    }
                 }
             }
         }
