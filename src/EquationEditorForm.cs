@@ -147,6 +147,28 @@ namespace QuestEditor
             equationTextBox.SelectionStart = 999;
             equationTextBox.SelectionLength = 0;
         }
+        /// <summary>
+        /// Shows whether the equation holds with the tokens of the test list true, or what is
+        /// wrong with it; OK is enabled only for an equation that parses.
+        /// </summary>
+        unsafe private void TestEquation()
+        {
+            myEquation->ClearTestList();
+            for (int x = 0; x < testTokenListBox.Items.Count; ++x)
+            {
+                myEquation->AddTestToken(Module.ConvertString(testTokenListBox.Items[x].ToString()));
+            }
+            if (myEquation->Parse(Module.ConvertString(equationTextBox.Text)))
+            {
+                resultsTextBox.Text = myEquation->Evaluate() ? "True" : "False";
+                okButton.Enabled = true;
+            }
+            else
+            {
+                resultsTextBox.Text = new string(myEquation->GetError());
+                okButton.Enabled = false;
+            }
+        }
         #endregion
 
 		#region Windows Form Designer generated code
@@ -497,8 +519,41 @@ namespace QuestEditor
         }
 		#endregion
 
+        /// <summary>
+        /// Shows Equation and the token file's tokens; the equation may name those tokens only.
+        /// </summary>
+        unsafe private void EquationEditorForm_Load(object sender, System.EventArgs e)
+        {
+            equationTextBox.Text = myEquationString;
+            myEquation = GAME.DesignerEquation_Boolean_Create();
+            if (tokenFile != null && tokenFile.Length > 0)
+            {
+                tokenFileTextBox.Text = tokenFile;
+                new ManagedTokenList(new System.IO.FileInfo(tokenFile)).ExportTokens(tokenListBox);
+                for (int x = 0; x < tokenListBox.Items.Count; ++x)
+                {
+                    myEquation->AddToken(Module.ConvertString(tokenListBox.Items[x].ToString()));
+                }
+            }
+        }
+
         private void equationTextBox_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Typed characters are consumed: the equation is built from the token list and the
+        /// operator buttons, at the caret. Control keys (backspace, cut, paste) go through and,
+        /// like an insertion, disable OK.
+        /// </summary>
+        private void equationTextBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+        {
+            consumeKeyPress = !char.IsControl(e.KeyChar);
+            if (!consumeKeyPress)
+            {
+                okButton.Enabled = false;
+            }
+            e.Handled = consumeKeyPress;
         }
 
         private void insertButton_Click(object sender, System.EventArgs e)

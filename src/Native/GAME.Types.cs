@@ -11,7 +11,6 @@ public static unsafe partial class GAME
     public struct TriggerAction { }
     public struct IOStream { }
     public partial struct TriggerTokenList { }
-    public struct DesignerEquation_Boolean { }
     public struct ActionRewardInterface { }
     public struct Color { }
     public struct Action_SetCharacterInvincible { }
