@@ -486,6 +486,8 @@ namespace QuestEditor
 
 				// Clearing this makes the next play reopen the clip and start it from 0.
 				this.hasStartedPlayback = false;
+				this.playPauseButton.ImageIndex = 0;
+				this.isPlayButton = true;
 			}
 		}
 

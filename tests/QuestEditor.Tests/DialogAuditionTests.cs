@@ -103,13 +103,13 @@ public class DialogAuditionTests
                 Environment.SetEnvironmentVariable("WINMM_LOG", log);
                 Click(form, "dialogPak", 0);
                 Click(form, "dialogLines", 0);
-                foreach (string handler in new[] { "playPauseButton_Click", "playPauseButton_Click", "playPauseButton_Click", "stopButton_Click" })
+                foreach (string handler in new[] { "playPauseButton_Click", "playPauseButton_Click", "playPauseButton_Click", "stopButton_Click", "playPauseButton_Click" })
                 {
                     Call(form, handler, EventArgs.Empty);
                 }
                 string clip = "X1R2A_ACKNOWLEDGE_1_09.mp3";
                 string open = "open \"" + dir + "/Settings/Sounds/" + clip + "\" type mpegvideo alias " + clip;
-                Assert.Equal(new[] { open, "play " + clip + " from 0", "pause " + clip, "resume " + clip, "stop " + clip }, File.ReadAllLines(log));
+                Assert.Equal(new[] { open, "play " + clip + " from 0", "pause " + clip, "resume " + clip, "stop " + clip, open, "play " + clip + " from 0" }, File.ReadAllLines(log));
             });
         }
         finally
