@@ -20,6 +20,7 @@ namespace QuestEditor
 		private System.Windows.Forms.Label tokenLabel;
 		private System.Windows.Forms.TreeView tokenFileTreeView;
 		private string theToken;
+		private string tokenFile;
 		private System.Array filesContainingToken;
 		private int filesNumber;
 		private int numberFilesReadOnly;
@@ -56,6 +57,21 @@ namespace QuestEditor
 			set
 			{
 				theToken = value;
+			}
+		}
+
+		/// <summary>
+		/// The token file; the quest files below its folder are searched.
+		/// </summary>
+		public string TokenFile
+		{
+			get
+			{
+				return tokenFile;
+			}
+			set
+			{
+				tokenFile = value;
 			}
 		}
 		#endregion
@@ -101,6 +117,20 @@ namespace QuestEditor
 				return "";
 		}
 
+		/// <summary>
+		/// The editor file of a quest file as it is on disk; null when the file is no quest file or
+		/// can't be read.
+		/// </summary>
+		private IManagedEditorFile CreateQuestEditorFile(FileInfo file)
+		{
+			IManagedEditorFile managedFile = GetAppropriateManagedFileType(file);
+			ManagedQuestFile questFile = managedFile as ManagedQuestFile;
+
+			if (questFile != null && !questFile.Load(file.FullName))
+				return null;
+			return managedFile;
+		}
+
 		private IManagedEditorFile GetAppropriateManagedFileType(FileInfo file)
 		{
 			IManagedEditorFile managedFile = null;
@@ -136,6 +166,29 @@ namespace QuestEditor
 			while (dir_enumerator.MoveNext());
 
 			return filesInTree;
+		}
+
+		/// <summary>
+		/// Lists each file of the tree that uses the token, one progress step a file.
+		/// </summary>
+		private void SearchDirectory(DirectoryInfo info, string rootDirectory)
+		{
+			foreach (FileInfo file in info.GetFiles())
+			{
+				this.statusLabel.Text = "Searching: " + file.Name;
+				this.statusLabel.Refresh();
+				if (SearchFileForToken(file))
+				{
+					filesContainingToken.SetValue(file, filesNumber);
+					filesNumber++;
+					this.tokenFileTreeView.Nodes.Add(file.FullName.Substring(rootDirectory.Length + 1));
+				}
+				this.removeTokenProgressBar.PerformStep();
+			}
+			foreach (DirectoryInfo directory in info.GetDirectories())
+			{
+				SearchDirectory(directory, rootDirectory);
+			}
 		}
 
 		#endregion
@@ -273,6 +326,44 @@ namespace QuestEditor
 				this.doInitialSearch = false;
 				this.SearchDirectoryTree();				
 			}
+		}
+
+		/// <summary>
+		/// Searches every file below the token file's folder for the token.
+		/// </summary>
+		private void SearchDirectoryTree()
+		{
+			DirectoryInfo info = new DirectoryInfo(GetDirectoryFromFileName(this.TokenFile));
+
+			this.removeTokenProgressBar.Maximum = NumberOfFilesInDirectoryTree(info);
+			this.removeTokenProgressBar.Value = 0;
+			SearchDirectory(info, info.FullName);
+			this.statusLabel.Text = filesNumber + " file(s) in " + info.FullName + " use the token.";
+		}
+
+		/// <summary>
+		/// Clears the token from each listed file and saves it; read-only files are left as they
+		/// are and counted. The token editor then drops the token from its list.
+		/// </summary>
+		private void removeTokenButton_Click(object sender, EventArgs e)
+		{
+			for (int i = 0; i < filesNumber; i++)
+			{
+				FileInfo file = (FileInfo)filesContainingToken.GetValue(i);
+				if (file.IsReadOnly)
+				{
+					numberFilesReadOnly++;
+					continue;
+				}
+				IManagedEditorFile managedFile = CreateQuestEditorFile(file);
+				managedFile.RemoveTokenReferences(this.TheToken);
+				managedFile.Save();
+			}
+			if (numberFilesReadOnly > 0)
+			{
+				MessageBox.Show(this, numberFilesReadOnly + " read-only file(s) still use the token '" + this.TheToken + "'.", "Remove Token");
+			}
+			this.doCompleteTokenRemove = true;
 		}
 
 	}

@@ -211,7 +211,9 @@ public static unsafe partial class GAME
 
     static IOStream* OpenStream(Stream stream)
     {
-        return (IOStream*)Allocate(new StreamData { Stream = stream, Writer = new BinaryWriter(stream), Reader = new BinaryReader(stream) });
+        // A file is opened one way only, and each of BinaryWriter and BinaryReader throws on a
+        // stream that does not go its way.
+        return (IOStream*)Allocate(new StreamData { Stream = stream, Writer = stream.CanWrite ? new BinaryWriter(stream) : null, Reader = stream.CanRead ? new BinaryReader(stream) : null });
     }
 
     /// <summary>
@@ -262,7 +264,7 @@ public static unsafe partial class GAME
         StreamData data = StreamOf(stream);
         if (data != null)
         {
-            data.Writer.Flush();
+            data.Writer?.Flush();
             data.Stream.Dispose();
             Free(stream);
         }
