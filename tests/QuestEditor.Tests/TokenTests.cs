@@ -153,15 +153,19 @@ public class TokenTests
     }
 
     [Fact]
-    public void RemoveTokenClearsTheListedFilesAndCompletes()
+    public void RemoveTokenClearsTheListedFilesButTheReadOnlyOnesAndCompletes()
     {
         string dir = QuestFolder();
+        string readOnly = Path.Combine(dir, "town", "b.qst");
+        File.SetAttributes(readOnly, FileAttributes.ReadOnly);
         RemoveTokenForm form = SearchedRemoveForm(dir);
 
+        OnNextDialog<Form>(f => f.Close());
         Call(form, "removeTokenButton_Click", form, EventArgs.Empty);
         Assert.True(form.doCompleteTokenRemove);
+        Assert.Equal(1, Field<int>(form, "numberFilesReadOnly"));
         Assert.False(UsesGold(Path.Combine(dir, "a.qst")));
-        Assert.False(UsesGold(Path.Combine(dir, "town", "b.qst")));
+        Assert.True(UsesGold(readOnly));
     }
 
     [Fact]
