@@ -71,15 +71,15 @@ namespace QuestEditor
             this.tokenFileTextBox.Location = new System.Drawing.Point(8, 16);
             this.tokenFileTextBox.Name = "tokenFileTextBox";
             this.tokenFileTextBox.ReadOnly = true;
-            this.tokenFileTextBox.Size = new System.Drawing.Size(248, 20);
+            this.tokenFileTextBox.Size = new System.Drawing.Size(240, 20);
             this.tokenFileTextBox.TabIndex = 0;
             this.tokenFileTextBox.Text = "";
             // 
             // browseButton
             // 
-            this.browseButton.Location = new System.Drawing.Point(264, 16);
+            this.browseButton.Location = new System.Drawing.Point(256, 15);
             this.browseButton.Name = "browseButton";
-            this.browseButton.Size = new System.Drawing.Size(24, 20);
+            this.browseButton.Size = new System.Drawing.Size(32, 22);
             this.browseButton.TabIndex = 1;
             this.browseButton.Text = "...";
             this.browseButton.Click += new System.EventHandler(this.browseButton_Click);
