@@ -284,6 +284,8 @@ internal unsafe partial class Module
     public static void action_serialize(TriggerAction* action, IOStream* stream) => TriggerAction_Serialize(action, stream);
     public static void action_setComments(TriggerAction* action, sbyte* comment) => TriggerAction_SetComment(action, comment);
     public static void action_setDelayTime(TriggerAction* action, float time) => TriggerAction_SetDelayTime(action, time);
+    // More specific than Module.cs's delete(void*), so the condition wrappers' removal comes here.
+    public static void delete(TriggerCondition* condition) => TriggerCondition_SelfDestruct(condition);
     public static void deleteAction(TriggerAction* action) => TriggerAction_Destroy(action);
     public static sbyte* getComments(TriggerCondition* condition) => TriggerCondition_GetComment(condition);
     public static bool getNot(TriggerCondition* condition) => TriggerCondition_GetNot(condition);

@@ -194,6 +194,9 @@ public unsafe class ElementTests
         Assert.Equal(new[] { "Second", "First" }, Order(trigger, first, second));
         second.RemoveFromParent();
         Assert.Equal(1, trigger.GetActionCount());
+        ManagedConditionProperties counter = trigger.SpawnCondition(null, ConditionIndex<ConditionProperties_CounterState>());
+        counter.RemoveFromParent();
+        Assert.Equal(0, trigger.GetConditionCount());
     }
 
     static unsafe string[] Order(ManagedTrigger trigger, ManagedActionProperties first, ManagedActionProperties second)
