@@ -2,6 +2,7 @@ namespace QuestEditor
 {
     using System;
     using System.Collections;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
@@ -607,6 +608,81 @@ namespace QuestEditor
                 statusBarPanel1.Text = statusString; 
             }
         }         
+
+        /// <summary>
+        /// The game folder of the settings, ending with a separator when one is set. It reads the
+        /// settings itself, because Form1_Load calls it before LoadIniFile.
+        /// </summary>
+        public String GetGlobalRootDirectory()
+        {
+            String rootDirectory = Module.GetSetting("RootDirectory");
+            if ((rootDirectory.Length > 0) && !rootDirectory.EndsWith("\\") && !rootDirectory.EndsWith("/"))
+            {
+                rootDirectory += Path.DirectorySeparatorChar;
+            }
+            return rootDirectory;
+        }
+
+        /// <summary>
+        /// Reads the token file, the last open folder and the asset chooser tabs from the ini
+        /// file. A tab is only made again when there is a game folder to browse.
+        /// </summary>
+        public void LoadIniFile()
+        {
+            iniFileName = Module.GetIniFileName();
+            Dictionary<String, String> settings = Module.ReadSettings();
+            String value;
+
+            if (settings.TryGetValue("TokenFile", out value))
+            {
+                TokenFile = value;
+            }
+            if (settings.TryGetValue("LastOpenDirectory", out value))
+            {
+                lastOpenFileDialogDirectory = value;
+            }
+            if (settings.TryGetValue("AssetChooserTabs", out value))
+            {
+                foreach (String tabName in value.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    AddNewAssetChooserTab(tabName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the token file, the last open folder and the names of the asset chooser tabs to
+        /// the ini file; its other settings are kept.
+        /// </summary>
+        public void SaveIniFile()
+        {
+            Dictionary<String, String> settings = new Dictionary<String, String>();
+            List<String> tabNames = new List<String>();
+
+            foreach (TabPage tab in assetChooserTabControl.TabPages)
+            {
+                tabNames.Add(tab.Text);
+            }
+            settings["TokenFile"] = TokenFile;
+            settings["LastOpenDirectory"] = lastOpenFileDialogDirectory;
+            settings["AssetChooserTabs"] = String.Join("|", tabNames.ToArray());
+            Module.WriteSettings(settings);
+        }
+
+        /// <summary>
+        /// Rebuilds the quest tree from the active file, fully expanded; empty without one.
+        /// </summary>
+        public void RefreshFileDisplayView()
+        {
+            fileDisplayTreeView.BeginUpdate();
+            fileDisplayTreeView.Nodes.Clear();
+            if (activeFile != null)
+            {
+                activeFile.ExportTreeDisplay(fileDisplayTreeView);
+                fileDisplayTreeView.ExpandAll();
+            }
+            fileDisplayTreeView.EndUpdate();
+        }
 
         public string OpenTokenEditor()
         {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
+using System.Runtime.InteropServices;
 
 namespace QuestEditor
 {
@@ -90,6 +91,75 @@ namespace QuestEditor
 				if (wP == h1) return;
 			}
 			base.WndProc(ref m);
+		}
+
+		/// <summary>
+		/// Custom draw of the tree control: at prepaint it asks for a notification per item, and
+		/// at item prepaint paints a TreeNodeFontFlexible with PaintTreeNode and skips the default
+		/// drawing. Every other notification and node gets the default drawing.
+		/// </summary>
+		private int HandleNotify(ref Message m)
+		{
+			const int NM_CUSTOMDRAW = -12;
+			const int CDDS_PREPAINT = 0x1;
+			const int CDDS_ITEMPREPAINT = 0x10001;
+			const int CDRF_DODEFAULT = 0x0;
+			const int CDRF_SKIPDEFAULT = 0x4;
+			const int CDRF_NOTIFYITEMDRAW = 0x20;
+
+			NMHDR header = (NMHDR)Marshal.PtrToStructure(m.LParam, typeof(NMHDR));
+			// code is a 32-bit value; on a 64-bit process the upper half is padding.
+			if (unchecked((int)header.code.ToInt64()) != NM_CUSTOMDRAW) return CDRF_DODEFAULT;
+
+			NMTVCUSTOMDRAW customDraw = (NMTVCUSTOMDRAW)Marshal.PtrToStructure(m.LParam, typeof(NMTVCUSTOMDRAW));
+			if (customDraw.nmcd.dwDrawStage == CDDS_PREPAINT) return CDRF_NOTIFYITEMDRAW;
+			if (customDraw.nmcd.dwDrawStage == CDDS_ITEMPREPAINT)
+			{
+				TreeNodeFontFlexible node = TreeNode.FromHandle(this, customDraw.nmcd.dwItemSpec) as TreeNodeFontFlexible;
+				if (node != null)
+				{
+					float yOffset = 0;
+					using (Graphics graphics = Graphics.FromHdc(customDraw.nmcd.hdc))
+					{
+						PaintTreeNode(node, graphics, ref yOffset, true);
+					}
+					return CDRF_SKIPDEFAULT;
+				}
+			}
+			return CDRF_DODEFAULT;
+		}
+
+		/// <summary>
+		/// Where the tree control sends no custom draw notifications (Mono draws the tree itself),
+		/// the owner-drawn text of a TreeNodeFontFlexible is painted with PaintTreeNode as well.
+		/// </summary>
+		protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+		{
+			TreeNodeFontFlexible node = e.Node as TreeNodeFontFlexible;
+			if (node != null)
+			{
+				float yOffset = 0;
+				PaintTreeNode(node, e.Graphics, ref yOffset, true);
+			}
+			else
+			{
+				e.DrawDefault = true;
+			}
+			base.OnDrawNode(e);
+		}
+
+		/// <summary>
+		/// The width of the text as laid out in a box of the given size.
+		/// </summary>
+		private float MeasureTextWidth (Graphics graphics, Font font, float width, float height, string text)
+		{
+			StringFormat format = new StringFormat();
+			format.SetMeasurableCharacterRanges(new CharacterRange[] { new CharacterRange(0, text.Length) });
+			Region[] regions = graphics.MeasureCharacterRanges(text, font, new RectangleF(0, 0, width, height), format);
+			float textWidth = regions[0].GetBounds(graphics).Width;
+			regions[0].Dispose();
+			format.Dispose();
+			return textWidth;
 		}
 
 		/// <summary>
