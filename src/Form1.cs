@@ -1330,7 +1330,7 @@ namespace QuestEditor
                 node = fileDisplayTreeView.SelectedNode;
                 if (node != null)
                 {
-                    message = "Are you sure you want to remove'";
+                    message = "Are you sure you want to remove '";
                     message += node.Text;
                     message += "'?";
                     if (MessageBox.Show(message, "Remove Element", MessageBoxButtons.YesNo) == DialogResult.Yes)
