@@ -2,6 +2,7 @@ namespace QuestEditor
 {
     using System;
     using System.Collections;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
@@ -608,6 +609,81 @@ namespace QuestEditor
             }
         }         
 
+        /// <summary>
+        /// The game folder of the settings, ending with a separator when one is set. It reads the
+        /// settings itself, because Form1_Load calls it before LoadIniFile.
+        /// </summary>
+        public String GetGlobalRootDirectory()
+        {
+            String rootDirectory = Module.GetSetting("RootDirectory");
+            if ((rootDirectory.Length > 0) && !rootDirectory.EndsWith("\\") && !rootDirectory.EndsWith("/"))
+            {
+                rootDirectory += Path.DirectorySeparatorChar;
+            }
+            return rootDirectory;
+        }
+
+        /// <summary>
+        /// Reads the token file, the last open folder and the asset chooser tabs from the ini
+        /// file. A tab is only made again when there is a game folder to browse.
+        /// </summary>
+        public void LoadIniFile()
+        {
+            iniFileName = Module.GetIniFileName();
+            Dictionary<String, String> settings = Module.ReadSettings();
+            String value;
+
+            if (settings.TryGetValue("TokenFile", out value))
+            {
+                TokenFile = value;
+            }
+            if (settings.TryGetValue("LastOpenDirectory", out value))
+            {
+                lastOpenFileDialogDirectory = value;
+            }
+            if (settings.TryGetValue("AssetChooserTabs", out value))
+            {
+                foreach (String tabName in value.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    AddNewAssetChooserTab(tabName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the token file, the last open folder and the names of the asset chooser tabs to
+        /// the ini file; its other settings are kept.
+        /// </summary>
+        public void SaveIniFile()
+        {
+            Dictionary<String, String> settings = new Dictionary<String, String>();
+            List<String> tabNames = new List<String>();
+
+            foreach (TabPage tab in assetChooserTabControl.TabPages)
+            {
+                tabNames.Add(tab.Text);
+            }
+            settings["TokenFile"] = TokenFile;
+            settings["LastOpenDirectory"] = lastOpenFileDialogDirectory;
+            settings["AssetChooserTabs"] = String.Join("|", tabNames.ToArray());
+            Module.WriteSettings(settings);
+        }
+
+        /// <summary>
+        /// Rebuilds the quest tree from the active file, fully expanded; empty without one.
+        /// </summary>
+        public void RefreshFileDisplayView()
+        {
+            fileDisplayTreeView.BeginUpdate();
+            fileDisplayTreeView.Nodes.Clear();
+            if (activeFile != null)
+            {
+                activeFile.ExportTreeDisplay(fileDisplayTreeView);
+                fileDisplayTreeView.ExpandAll();
+            }
+            fileDisplayTreeView.EndUpdate();
+        }
+
         public string OpenTokenEditor()
         {
             TokenEditorForm tokenForm = new TokenEditorForm();
@@ -699,6 +775,123 @@ namespace QuestEditor
 			// Sorts in place; the files tree shows the new order only after RefreshAllFilesView.
 			openedFiles.Sort(comparer);
 		}
+
+        /// <summary>
+        /// Asks for quest files, in the folder last opened, and opens each of them.
+        /// </summary>
+        public void OpenQuestEditorFile()
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = GetAppropriateManagedFileType(".qst").GetFileType();
+            dialog.Title = "Open Quest Files";
+            dialog.Multiselect = true;
+            if ((lastOpenFileDialogDirectory != null) && (lastOpenFileDialogDirectory.Length > 0))
+            {
+                dialog.InitialDirectory = lastOpenFileDialogDirectory;
+            }
+
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                foreach (String path in dialog.FileNames)
+                {
+                    OpenQuestEditorFile(path);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the file into the files tree and makes it the active document; the file keeps its
+        /// name, so a save writes back to it.
+        /// </summary>
+        public void OpenQuestEditorFile(String path)
+        {
+            FileInfo info = new FileInfo(path);
+            lastOpenFileDialogDirectory = info.Directory.FullName;
+            ManagedQuestFile questFile = GetAppropriateManagedFileType(info.Extension) as ManagedQuestFile;
+            if ((questFile == null) || !questFile.Load(info.FullName))
+            {
+                MessageBox.Show("Could not open " + path + ".");
+                return;
+            }
+            openedFiles.Add(questFile);
+            RefreshAllFilesView();
+            OnSelectActiveDocument(ReselectEmbeddedTreeNode(filesTreeView, questFile).Tag);
+        }
+
+        /// <summary>
+        /// Prints the active quest as the quest tree shows it; with no active file nothing is
+        /// printed.
+        /// </summary>
+        public void PrintQuestWindow()
+        {
+            if (activeFile != null)
+            {
+                PrintDialog printDialog = new PrintDialog();
+                printDialog.Document = CreatePrintDocument();
+                if (printDialog.ShowDialog() == DialogResult.OK)
+                {
+                    try
+                    {
+                        printDialog.Document.Print();
+                    }
+                    catch (System.Drawing.Printing.InvalidPrinterException exception)
+                    {
+                        MessageBox.Show(exception.Message, "Print");
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// A line for each node of the quest tree, in tree order, indented by its depth and
+        /// followed by its comment.
+        /// </summary>
+        public ArrayList GetPrintLines()
+        {
+            ArrayList lines = new ArrayList();
+            AddPrintLines(fileDisplayTreeView.Nodes, "", lines);
+            return lines;
+        }
+
+        private void AddPrintLines(TreeNodeCollection nodes, String indent, ArrayList lines)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                String line = indent + node.Text;
+                IManagedComment comment = node.Tag as IManagedComment;
+                if ((comment != null) && (comment.GetComments().Length > 0))
+                {
+                    line += "  // " + comment.GetComments();
+                }
+                lines.Add(line);
+                AddPrintLines(node.Nodes, indent + "    ", lines);
+            }
+        }
+
+        /// <summary>
+        /// The print lines over as many pages as they need.
+        /// </summary>
+        public System.Drawing.Printing.PrintDocument CreatePrintDocument()
+        {
+            ArrayList lines = GetPrintLines();
+            int nextLine = 0;
+            System.Drawing.Printing.PrintDocument document = new System.Drawing.Printing.PrintDocument();
+            document.DocumentName = activeFile.ToString();
+            document.BeginPrint += delegate { nextLine = 0; };
+            document.PrintPage += delegate(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+            {
+                float y = e.MarginBounds.Top;
+                float lineHeight = Font.GetHeight(e.Graphics);
+                while ((nextLine < lines.Count) && (y + lineHeight <= e.MarginBounds.Bottom))
+                {
+                    e.Graphics.DrawString((String)lines[nextLine], Font, Brushes.Black, e.MarginBounds.Left, y);
+                    y += lineHeight;
+                    nextLine++;
+                }
+                e.HasMorePages = nextLine < lines.Count;
+            };
+            return document;
+        }
 
 
 
@@ -1137,7 +1330,7 @@ namespace QuestEditor
                 node = fileDisplayTreeView.SelectedNode;
                 if (node != null)
                 {
-                    message = "Are you sure you want to remove'";
+                    message = "Are you sure you want to remove '";
                     message += node.Text;
                     message += "'?";
                     if (MessageBox.Show(message, "Remove Element", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -1212,6 +1405,39 @@ namespace QuestEditor
 
 
         // edit menu
+        // Puts the selected condition or action on the clipboard, as the bytes it serializes to.
+        private unsafe void menuItemCopy_Click(object sender, EventArgs e)
+        {
+            TreeNode node = fileDisplayTreeView.SelectedNode;
+            ManagedTriggerElement element = (node != null) ? node.Tag as ManagedTriggerElement : null;
+            if (element != null)
+            {
+                int size;
+                GAME.IOStream* stream = GAME.IOStream_OpenMemory(null, 0);
+                element.Serialize(stream);
+                uint* data = GAME.IOStream_CopyData(stream, out size);
+                GAME.IOStream_Close(stream);
+                Clipboard.SetDataObject(new DataObject(new ClipboardBridge(data, size)), true);
+            }
+        }
+
+        // Adds a copy of the clipboard's condition or action under the selected Conditions or
+        // Actions node.
+        private void menuItemPaste_Click(object sender, EventArgs e)
+        {
+            TreeNode node = fileDisplayTreeView.SelectedNode;
+            ManagedQuestFile questFile = activeFile as ManagedQuestFile;
+            IDataObject clipboard = Clipboard.GetDataObject();
+            ClipboardBridge bridge = (clipboard != null) ? clipboard.GetData(typeof(ClipboardBridge)) as ClipboardBridge : null;
+            if ((node != null) && (questFile != null) && (bridge != null))
+            {
+                if (questFile.OnNodePaste(node, bridge))
+                {
+                    RefreshFileDisplayView();
+                }
+            }
+        }
+
         private void menuItemCut_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.TreeNode node;
