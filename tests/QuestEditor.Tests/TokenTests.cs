@@ -231,4 +231,26 @@ public class TokenTests
         Assert.Equal(new[] { "Key" }, Tokens(file));
         form.Close();
     }
+
+    [Fact]
+    public void ToolbarTokenButtonGivesTheChosenTokenToTheSelectedTokenCondition()
+    {
+        string file = Path.Combine(TempDir(), "tokens.bin");
+        new ManagedTokenList(new FileInfo(file)).AddNewToken("Key");
+        Form1 window = new Form1();
+        window.Show();
+        window.CreateNewQuestFile();
+        ManagedQuestFile quest = Field<ManagedQuestFile>(window, "activeFile");
+        ManagedTrigger trigger = quest.AddNewQuestStep().AddNewTrigger();
+        var owns = (ConditionProperties_OwnsTriggerToken)trigger.SpawnCondition(null, IndexOf<ConditionProperties_OwnsTriggerToken>(i => ManagedConditionProperties.Spawn(i, null)));
+        window.OnSelectActiveDocument(quest);
+        window.TokenFile = file;
+        window.ReselectEmbeddedTreeNode(Field<TreeView>(window, "fileDisplayTreeView"), owns);
+
+        OnNextDialog<TokenEditorForm>(f => { Field<ListBox>(f, "tokenListBox").SelectedItem = "Key"; f.DialogResult = DialogResult.OK; });
+        Call(window, "mainToolbar_ButtonClick", null, new ToolBarButtonClickEventArgs(Field<ToolBarButton>(window, "tokenEditorToolbarButton")));
+
+        Assert.Equal("Key", owns.Token);
+        window.Dispose();
+    }
 }
