@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -22,27 +23,19 @@ public unsafe class ElementTests
         return list.Items.Cast<string>().ToArray();
     }
 
-    static unsafe int ActionIndex<T>()
+    static int IndexOf<T>(Func<int, object> spawn)
     {
         for (int i = 0; ; i++)
         {
-            if (ManagedActionProperties.Spawn(i, null) is T)
+            if (spawn(i) is T)
             {
                 return i;
             }
         }
     }
 
-    static unsafe int ConditionIndex<T>()
-    {
-        for (int i = 0; ; i++)
-        {
-            if (ManagedConditionProperties.Spawn(i, null) is T)
-            {
-                return i;
-            }
-        }
-    }
+    static int ActionIndex<T>() { return IndexOf<T>(i => ManagedActionProperties.Spawn(i, null)); }
+    static int ConditionIndex<T>() { return IndexOf<T>(i => ManagedConditionProperties.Spawn(i, null)); }
 
     [Fact]
     public void ConditionAddedToTriggerIsEditedAndDescribed()
