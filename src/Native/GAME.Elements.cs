@@ -110,7 +110,8 @@ public static unsafe partial class GAME
     {
         if (index < 0)
         {
-            index = Array.FindIndex(table, type => type.ClassName == Text(className));
+            string name = Text(className);
+            index = Array.FindIndex(table, type => type.ClassName == name);
         }
         if (index < 0 || index >= table.Length)
         {
@@ -171,7 +172,7 @@ public static unsafe partial class GAME
         long position = data.Stream.Position;
         string className = data.Reader.ReadString();
         data.Stream.Position = position;
-        return ConvertString(className);
+        return data.HandOut("ClassName", className);
     }
 
     /// <summary>

@@ -200,7 +200,7 @@ public static unsafe partial class GAME
     /// <summary>
     /// A native stream over a file or a memory buffer.
     /// </summary>
-    internal sealed class StreamData
+    internal sealed class StreamData : Node
     {
         internal Stream Stream;
         internal BinaryWriter Writer;
