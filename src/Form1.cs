@@ -1095,7 +1095,17 @@ namespace QuestEditor
 
         private void removeQuestStepMenuItem_Click(object sender, System.EventArgs e)
         {
-            
+            TreeNode node = fileDisplayTreeView.SelectedNode;
+            if ((node != null) && (node.Tag is ManagedQuestStep))
+            {
+                if (MessageBox.Show("Are you sure you want to remove '" + node.Text + "'?", "Remove Element", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                {
+                    if (activeFile.OnNodeDelete(node))
+                    {
+                        RefreshFileDisplayView();
+                    }
+                }
+            }
         }
 
         private void menuItemSaveAs_Click(object sender, System.EventArgs e)

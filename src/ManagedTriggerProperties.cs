@@ -96,9 +96,7 @@ namespace QuestEditor
 					}
 				}
 			}
-			// On cancel or without a Form1 parent this returns "", which clears the property
-			// instead of keeping the old value.
-			return (object) "";
+			return value;
 		}
 	}
 
@@ -135,8 +133,7 @@ namespace QuestEditor
 			{
 				return (object) editorForm.equationTextBox.Text;
 			}
-			// Cancelling returns "", which clears the existing equation.
-			return (object) "";
+			return value;
 		}
 	}
 

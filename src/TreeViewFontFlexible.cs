@@ -153,7 +153,7 @@ namespace QuestEditor
 		/// </summary>
 		private float MeasureTextWidth (Graphics graphics, Font font, float width, float height, string text)
 		{
-			StringFormat format = new StringFormat();
+			StringFormat format = new StringFormat(StringFormatFlags.MeasureTrailingSpaces);
 			format.SetMeasurableCharacterRanges(new CharacterRange[] { new CharacterRange(0, text.Length) });
 			Region[] regions = graphics.MeasureCharacterRanges(text, font, new RectangleF(0, 0, width, height), format);
 			float textWidth = regions[0].GetBounds(graphics).Width;

@@ -198,7 +198,7 @@ internal static unsafe class CLIInterface
             }
             return quest;
         }
-        catch (Exception e) when (e is IOException || e is InvalidDataException || e is FormatException)
+        catch (Exception e) when (e is IOException || e is InvalidDataException || e is FormatException || e is OverflowException)
         {
             return null;
         }

@@ -90,7 +90,7 @@ public class AssetChooserTests : IDisposable
         Assert.False(ok.Enabled);
     }
 
-    class Context : ITypeDescriptorContext
+    internal class Context : ITypeDescriptorContext
     {
         public object Instance { get; set; }
         public IContainer Container { get { return null; } }

@@ -71,6 +71,17 @@ public unsafe class EquationTests
     }
 
     [Fact]
+    public void EquationEditorGivesTheEditedEquationAndKeepsTheOldOneOnCancel()
+    {
+        EquationEditor editor = new EquationEditor();
+        AssetChooserTests.Context context = new AssetChooserTests.Context();
+        TokenTests.OnNextDialog<EquationEditorForm>(f => { f.equationTextBox.Text = "A | B"; f.DialogResult = DialogResult.OK; });
+        Assert.Equal("A | B", editor.EditValue(context, null, "A & B"));
+        TokenTests.OnNextDialog<EquationEditorForm>(f => f.DialogResult = DialogResult.Cancel);
+        Assert.Equal("A & B", editor.EditValue(context, null, "A & B"));
+    }
+
+    [Fact]
     public void NotBindsTighterThanAndThanOr()
     {
         Assert.Equal("True", Test("A | B & C", "A"));

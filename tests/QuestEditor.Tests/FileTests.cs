@@ -139,6 +139,14 @@ public unsafe class FileTests
 
         Assert.False(quest.Save());
         Assert.False(new ManagedQuestFile(null).Load(notAQuest));
+
+        // A number field too large for its type is a damaged file too.
+        ((ActionProperties_GiveMoney)quest.AddNewQuestStep().AddNewTrigger().SpawnAction(null, 12)).MoneyNormal = 12345;
+        quest.Filename = notAQuest;
+        Assert.True(quest.Save());
+        System.Text.Encoding bytes = System.Text.Encoding.GetEncoding(28591);
+        File.WriteAllBytes(notAQuest, bytes.GetBytes(bytes.GetString(File.ReadAllBytes(notAQuest)).Replace("\u000512345", "\u000b99999999999")));
+        Assert.False(new ManagedQuestFile(null).Load(notAQuest));
         File.Delete(notAQuest);
     }
 

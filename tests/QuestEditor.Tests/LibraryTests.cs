@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using QuestEditor.Class;
 using QuestEditor.Structs;
@@ -75,8 +76,22 @@ public class LibraryTests
     public void MHWCryptDecryptsWhatItEncryptsAndRefusesOtherBlockSizes()
     {
         var block = Record(8, 4);
-        foreach (var kind in new[] { "mib", "sav" })
-            Assert.Equal(block, MHWCrypt.Decrypt(MHWCrypt.Encrypt(block, kind), kind));
+        // The test's own bytes stand in the placeholder key tables for this run, then zeros again.
+        var tables = typeof(MHWCrypt).GetFields(BindingFlags.NonPublic | BindingFlags.Static)
+            .Where(field => field.Name.StartsWith("key_")).Select(field => (byte[])field.GetValue(null)).ToArray();
+        try
+        {
+            for (int i = 0; i < tables.Length; i++) new Random(10 + i).NextBytes(tables[i]);
+            foreach (var kind in new[] { "mib", "sav" })
+            {
+                Assert.NotEqual(block, MHWCrypt.Encrypt(block, kind));
+                Assert.Equal(block, MHWCrypt.Decrypt(MHWCrypt.Encrypt(block, kind), kind));
+            }
+        }
+        finally
+        {
+            foreach (var table in tables) Array.Clear(table, 0, table.Length);
+        }
         Assert.Empty(MHWCrypt.Encrypt(block, "other"));
         Assert.Equal("Invalid data size 7", Assert.Throws<Exception>(() => MHWCrypt.Encrypt(new byte[7], "mib")).Message);
         Assert.Equal("Invalid data size 9", Assert.Throws<Exception>(() => MHWCrypt.Decrypt(new byte[9], "sav")).Message);

@@ -123,6 +123,26 @@ public class MainWindowTests : IDisposable
     }
 
     [Fact]
+    public void RemoveQuestStepMenuItemRemovesOnlyAQuestStep()
+    {
+        NewQuestWithSteps(2);
+        object first = QuestTree.Nodes[0].Tag;
+        QuestTree.SelectedNode = QuestTree.Nodes[0];
+        form.AddNewTrigger();
+        form.Hide();
+
+        QuestTree.SelectedNode = QuestTree.Nodes[0].Nodes[0];
+        Call("removeQuestStepMenuItem_Click", null, EventArgs.Empty);
+        Assert.Single(QuestTree.Nodes[0].Nodes);
+
+        QuestTree.SelectedNode = QuestTree.Nodes[1];
+        TokenTests.OnNextDialog<Form>(f => f.DialogResult = DialogResult.Yes);
+        Call("removeQuestStepMenuItem_Click", null, EventArgs.Empty);
+        Assert.Single(QuestTree.Nodes);
+        Assert.Same(first, QuestTree.Nodes[0].Tag);
+    }
+
+    [Fact]
     public void ClosingAnUneditedFileAsksNothing()
     {
         ManagedQuestFile quest = NewQuestWithSteps(0);
@@ -145,6 +165,15 @@ public class MainWindowTests : IDisposable
         TreeNodeFontFlexible plain = new TreeNodeFontFlexible("{X1} and {R2", 7, 7);
         Assert.Equal("{X1} and {R2", plain.Text);
         Assert.Equal(0, plain.GetNumberEmphasisRanges());
+
+        // The plain run between two coloured runs, a single space, keeps its width.
+        using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(1, 1))
+        using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+        {
+            object width = typeof(TreeViewFontFlexible).GetMethod("MeasureCorrectedTextWidth", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(QuestTree, new object[] { graphics, QuestTree.Font, 200f, 20f, " " });
+            Assert.True((float)width > 0);
+        }
     }
 
     [Fact]

@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Drawing.Design;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -190,7 +192,7 @@ public class TokenTests
     /// <summary>
     /// Runs act on the next dialog of type T once it shows.
     /// </summary>
-    static void OnNextDialog<T>(Action<T> act) where T : Form
+    internal static void OnNextDialog<T>(Action<T> act) where T : Form
     {
         EventHandler idle = null;
         idle = (s, e) =>
@@ -252,5 +254,24 @@ public class TokenTests
 
         Assert.Equal("Key", owns.Token);
         window.Dispose();
+    }
+
+    [Fact]
+    public void TokenPropertyEditorGivesTheChosenTokenAndKeepsTheOldOneOnCancel()
+    {
+        string file = Path.Combine(TempDir(), "tokens.bin");
+        new ManagedTokenList(new FileInfo(file)).AddNewToken("Key");
+        using (Form1 window = new Form1())
+        {
+            window.TokenFile = file;
+            ManagedActionProperties bestow = ManagedActionProperties.Spawn(IndexOf<ActionProperties_BestowTriggerToken>(i => ManagedActionProperties.Spawn(i, null)), window);
+            UITypeEditor editor = (UITypeEditor)TypeDescriptor.GetProperties(bestow)["Token"].GetEditor(typeof(UITypeEditor));
+            AssetChooserTests.Context context = new AssetChooserTests.Context { Instance = bestow };
+
+            OnNextDialog<TokenEditorForm>(f => { Field<ListBox>(f, "tokenListBox").SelectedItem = "Key"; f.DialogResult = DialogResult.OK; });
+            Assert.Equal("Key", editor.EditValue(context, null, "KilledDragon"));
+            OnNextDialog<TokenEditorForm>(f => f.DialogResult = DialogResult.Cancel);
+            Assert.Equal("KilledDragon", editor.EditValue(context, null, "KilledDragon"));
+        }
     }
 }
