@@ -100,28 +100,6 @@ public class AssetChooserTests : IDisposable
         public object GetService(Type serviceType) { return null; }
     }
 
-    // Runs the action while a timer answers the first modal dialog of type T.
-    static void Answer<T>(Action<T> answer, Action action) where T : Form
-    {
-        Timer timer = new Timer();
-        timer.Interval = 50;
-        timer.Tick += delegate
-        {
-            foreach (Form form in Application.OpenForms)
-            {
-                if (form is T)
-                {
-                    timer.Stop();
-                    answer((T)form);
-                    return;
-                }
-            }
-        };
-        timer.Start();
-        action();
-        timer.Dispose();
-    }
-
     // The main window over the test's game folder, with one tab added through its add button.
     void WithForm(Action<Form1, AssetChooserTab> test)
     {
@@ -133,11 +111,12 @@ public class AssetChooserTests : IDisposable
             using (Form1 form = new Form1())
             {
                 form.Show();
-                Answer<AddAssetChooserTab>(dialog =>
+                TokenTests.OnNextDialog<AddAssetChooserTab>(dialog =>
                 {
                     dialog.NewTabName = "Items";
                     ((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick();
-                }, ((Button)form.Controls.Find("addNewChooserButton", true)[0]).PerformClick);
+                });
+                ((Button)form.Controls.Find("addNewChooserButton", true)[0]).PerformClick();
                 TabControl tabs = (TabControl)form.Controls.Find("assetChooserTabControl", true)[0];
                 AssetChooserTab tab = (AssetChooserTab)tabs.SelectedTab;
                 Assert.Equal("Items", tab.Text);
@@ -173,13 +152,14 @@ public class AssetChooserTests : IDisposable
         {
             MenuItem selectMod = (MenuItem)typeof(Form1).GetField("menuItemSelectMod", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
             string mods = null;
-            Answer<ModSelectForm>(dialog =>
+            TokenTests.OnNextDialog<ModSelectForm>(dialog =>
             {
                 ListBox list = (ListBox)dialog.Controls.Find("modListBox", true)[0];
                 mods = string.Join(", ", list.Items.Cast<object>());
                 list.SelectedIndex = 1;
                 ((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick();
-            }, selectMod.PerformClick);
+            });
+            selectMod.PerformClick();
             Assert.Equal("<None>, MyMod", mods);
             Assert.Equal("D maps:maps, F maps/town.map:town.map", Listing(tab));
         });
