@@ -48,6 +48,11 @@ namespace QuestEditor
 				{
 					components.Dispose();
 				}
+				// A clip still open (playing or paused) is closed with the form.
+				if (this.hasStartedPlayback)
+				{
+					SendMCIString("close " + this.fullAudioFileInfo.Name);
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -63,6 +68,13 @@ namespace QuestEditor
 					// next free slot.
 					dialogPakFiles     = Array.CreateInstance(typeof(ManagedDialogPak),512);
 					dialogPakFileCount = 0;
+				}
+				else if (dialogPakFileCount == dialogPakFiles.Length)
+				{
+					// A full array is copied into one twice its size.
+					Array largerArray = Array.CreateInstance(typeof(ManagedDialogPak), dialogPakFiles.Length * 2);
+					dialogPakFiles.CopyTo(largerArray, 0);
+					dialogPakFiles = largerArray;
 				}
 
 				ManagedDialogPak dialogPak = new ManagedDialogPak();
@@ -483,6 +495,7 @@ namespace QuestEditor
 			{
 				string stopString = "stop " + this.fullAudioFileInfo.Name;
 				SendMCIString(stopString);
+				SendMCIString("close " + this.fullAudioFileInfo.Name);
 
 				// Clearing this makes the next play reopen the clip and start it from 0.
 				this.hasStartedPlayback = false;

@@ -138,6 +138,10 @@ namespace QuestEditor
 
 		protected override void Dispose( bool disposing )
 		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
 			base.Dispose( disposing );
 		}
         #endregion
@@ -201,9 +205,13 @@ namespace QuestEditor
                         MessageBoxButtons.YesNoCancel);
                     if (dialogResult == DialogResult.Yes)
                     {
-                        // After Yes the close goes on whatever Save returns. With the warning
-                        // suppressed, a failed write shows only in the status bar.
+                        // With the warning suppressed, a failed write shows only in the status bar,
+                        // and the file stays open with its edits, as after Cancel.
                         SaveQuestEditorFile(file, true);
+                        if (file.HasBeenEditted())
+                        {
+                            return DialogResult.Cancel;
+                        }
                     }
                     else if (dialogResult == DialogResult.Cancel)
                     {
@@ -711,6 +719,7 @@ namespace QuestEditor
                 DialogAuditionForm auditionFormPop = new DialogAuditionForm();
                 auditionFormPop.AddDialogPak(optionalFile);
                 auditionFormPop.ShowDialog();
+                auditionFormPop.Dispose();
             }
             else 
             {
@@ -764,6 +773,7 @@ namespace QuestEditor
                     }    
 
                     auditionForm.ShowDialog();
+                    auditionForm.Dispose();
                 }
             }
         }
@@ -1112,7 +1122,8 @@ namespace QuestEditor
         {
             if (activeFile != null)
             {
-                // A cancelled dialog sets the filename to an empty string before the save call.
+                // A cancelled dialog gives an empty string, which Filename ignores, so the file is
+                // saved again under its old name.
                 activeFile.Filename = QueryFilePath(activeFile.GetFileType());
                 SaveQuestEditorFile(activeFile, false);
             }          

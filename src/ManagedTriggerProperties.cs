@@ -90,8 +90,10 @@ namespace QuestEditor
 							if (editorForm.ShowDialog() == DialogResult.OK)
 							{
 								string val = editorForm.GetSelectedToken();
+								editorForm.Dispose();
 								return (object) val;
 							}
+							editorForm.Dispose();
 						}
 					}
 				}
@@ -131,8 +133,11 @@ namespace QuestEditor
 
 			if (editorForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
-				return (object) editorForm.equationTextBox.Text;
+				string equation = editorForm.equationTextBox.Text;
+				editorForm.Dispose();
+				return (object) equation;
 			}
+			editorForm.Dispose();
 			return value;
 		}
 	}

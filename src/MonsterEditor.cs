@@ -55,9 +55,9 @@ namespace QuestEditor
             this.unknow11textBox.Text = Monster.Unknow11.ToString();
             this.unknow12textBox.Text = Monster.Unknow12.ToString();
             this.checkBox1.Checked = Monster.IsTempered;
-            // Index 0 is a placeholder holding -1 and stays selected unless a key matches
-            // MonsterID; an ID absent from Tool.MonsterDic is written back as -1.
-            comboBox1.Items.Add(new ComboxItem("无",-1));
+            // Index 0 is a placeholder and stays selected unless a key matches MonsterID; it holds
+            // -1, or an ID absent from Tool.MonsterDic, which GetByte then writes back unchanged.
+            comboBox1.Items.Add(new ComboxItem("无",Tool.MonsterDic.ContainsKey(Monster.MonsterID) ? -1 : Monster.MonsterID));
             comboBox1.SelectedItem = comboBox1.Items[0];
             foreach( KeyValuePair<int,string> item in Tool.MonsterDic)
             {

@@ -338,6 +338,9 @@ namespace QuestEditor
 			}
 
 			fontBold.Dispose();
+			brushRed.Dispose();
+			brushYellow.Dispose();
+			brushBlue.Dispose();
 		}
 
 		/// <summary>

@@ -51,9 +51,9 @@ namespace QuestEditor.Structs
         public QuestInfo(byte[] info)
         {
             _info = info;
-            // Splitting on "-00-" treats each zero byte as the end of a string. Two zeros in a row
+            // Splitting on "00-" treats each zero byte as the end of a string. Two zeros in a row
             // give an empty entry, and fewer than eleven strings makes the later indexes throw.
-            var infos = BitConverter.ToString(info, 2607).Replace("-00-", ";").Split(';');
+            var infos = BitConverter.ToString(info, 2607).Replace("00-", ";").Split(';');
             QUEST_NAME = HexToStr(infos[0]);
             TARGET = HexToStr(infos[1]);
             MISS = HexToStr(infos[2]);

@@ -109,7 +109,7 @@ public class DialogAuditionTests
                 }
                 string clip = "X1R2A_ACKNOWLEDGE_1_09.mp3";
                 string open = "open \"" + dir + "/Settings/Sounds/" + clip + "\" type mpegvideo alias " + clip;
-                Assert.Equal(new[] { open, "play " + clip + " from 0", "pause " + clip, "resume " + clip, "stop " + clip, open, "play " + clip + " from 0" }, File.ReadAllLines(log));
+                Assert.Equal(new[] { open, "play " + clip + " from 0", "pause " + clip, "resume " + clip, "stop " + clip, "close " + clip, open, "play " + clip + " from 0" }, File.ReadAllLines(log));
             });
         }
         finally

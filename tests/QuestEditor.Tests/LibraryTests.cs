@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using QuestEditor;
 using QuestEditor.Class;
 using QuestEditor.Structs;
 using Xunit;
@@ -62,14 +63,17 @@ public class LibraryTests
     public void QuestInfoReadsTheStringBlockAtItsOffsetAndWritesItBack()
     {
         var names = new[] { "Hunt", "Target", "Miss", "Client", "Request", "Sub", "I1", "I2", "I3", "I4", "I5" };
-        var block = Encoding.ASCII.GetBytes(string.Join("\0", names) + "\0\x7f");
-        var bytes = Record(2607, 3).Concat(block).ToArray();
-        var info = new QuestInfo(bytes);
-        var read = new[] { info.QUEST_NAME, info.TARGET, info.MISS, info.CLIENT, info.REQUEST_TXT, info.SUB_TARGET,
-            info.INFO1, info.INFO2, info.INFO3, info.INFO4, info.INFO5 };
-        Assert.Equal(names, read);
-        Assert.Equal(BitConverter.ToString(block).Replace("-", " "),
-            string.Join(" 00 ", read.Select(info.StrToHex)) + " 00 7F");
+        Func<byte[], QuestInfo> info = block => new QuestInfo(Record(2607, 3).Concat(block).ToArray());
+        Func<QuestInfo, string[]> read = i => new[] { i.QUEST_NAME, i.TARGET, i.MISS, i.CLIENT, i.REQUEST_TXT, i.SUB_TARGET,
+            i.INFO1, i.INFO2, i.INFO3, i.INFO4, i.INFO5 };
+        var bytes = Encoding.ASCII.GetBytes(string.Join("\0", names) + "\0\x7f");
+        Assert.Equal(names, read(info(bytes)));
+        Assert.Equal(BitConverter.ToString(bytes).Replace("-", " "),
+            string.Join(" 00 ", read(info(bytes)).Select(new QuestInfo().StrToHex)) + " 00 7F");
+
+        // Two zeros in a row are an empty string, the first byte's zero too.
+        names[0] = names[2] = "";
+        Assert.Equal(names, read(info(Encoding.ASCII.GetBytes(string.Join("\0", names) + "\0\x7f"))));
     }
 
     [Fact]
@@ -98,7 +102,7 @@ public class LibraryTests
     }
 
     [Fact]
-    public void ToolReadsMonsterIdsFromTheWorkingFolder()
+    public void ToolReadsMonsterIdsFromTheWorkingFolderAndTheEditorKeepsAnUnlistedOne()
     {
         var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         Directory.CreateDirectory(folder);
@@ -108,6 +112,10 @@ public class LibraryTests
         {
             Directory.SetCurrentDirectory(folder);
             Assert.Equal(new[] { "0:Alpha", "12:Beta" }, Tool.MonsterDic.Select(p => p.Key + ":" + p.Value));
+
+            var bytes = Record(65, 5);
+            BitConverter.GetBytes(57).CopyTo(bytes, 0);
+            Assert.Equal(57, BitConverter.ToInt32(new MonsterEditor(new Monster(bytes)).GetByte(), 0));
         }
         finally
         {

@@ -143,12 +143,19 @@ public class MainWindowTests : IDisposable
     }
 
     [Fact]
-    public void ClosingAnUneditedFileAsksNothing()
+    public void ClosingAnUneditedFileAsksNothingAndAnUnsavableEditedFileStaysOpen()
     {
         ManagedQuestFile quest = NewQuestWithSteps(0);
         Assert.Equal(DialogResult.None, form.CloseQuestEditorFile(quest));
         Assert.Empty(FilesTree.Nodes);
         Assert.Empty(QuestTree.Nodes);
+
+        quest = NewQuestWithSteps(1);
+        quest.Filename = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "quest.qst");
+        form.Hide();
+        TokenTests.OnNextDialog<Form>(f => f.DialogResult = DialogResult.Yes);
+        Assert.Equal(DialogResult.Cancel, form.CloseQuestEditorFile(quest));
+        Assert.Same(quest, FilesTree.Nodes[0].Tag);
     }
 
     [Fact]
