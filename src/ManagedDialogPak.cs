@@ -124,7 +124,7 @@ namespace QuestEditor {
         public string TrimAndClean(string @string) {
             // Only the first element is set to a comma. The others keep the default '\0', so
             // trailing commas and trailing null characters are both trimmed.
-            char[] trims = new char[(int)Module.hb];
+            char[] trims = new char[(int)Module.TrimCharCount];
             trims.Initialize();
             trims[0] = ',';
             return @string.TrimEnd(trims);

@@ -26,7 +26,7 @@ internal partial class Module {
     /// last byte written. For example, 12 bytes copied to address 1000 returns 1012. memmove is
     /// used, so the source and destination ranges may overlap.
     /// </summary>
-    public unsafe static void* wv(void* __first, void* __last, void* __result) {
+    public unsafe static void* CopyBytes(void* __first, void* __last, void* __result) {
         void* result;
 
         // An empty range copies nothing and returns __result unchanged.
@@ -52,13 +52,13 @@ internal partial class Module {
     #endregion
 
     [SpecialName]
-    public unsafe static mem.at* wy(mem.at* e, mem.at* m) {
-        xh((_STL.bk*)e, (_STL.bk*)m);
+    public unsafe static mem.uint_list* AssignUIntList(mem.uint_list* e, mem.uint_list* m) {
+        AssignUIntVector((_STL.uint_vector*)e, (_STL.uint_vector*)m);
         return e;
     }
 
     [SpecialName]
-    public unsafe static GAME.Color* wz(GAME.Color* e, GAME.Color* color) {
+    public unsafe static GAME.Color* AssignColor(GAME.Color* e, GAME.Color* color) {
         *(float*)e = *(float*)color;
         *((float*)e + 1) = *((float*)color + 1);
         *((float*)e + 2) = *((float*)color + 2);
@@ -67,11 +67,11 @@ internal partial class Module {
     }
 
     /// <summary>
-    /// Runs the element cleanup in xf, then frees the object itself only when bit 0 of m is set.
-    /// The pointer is returned either way.
+    /// Runs the element cleanup in DestroyEqEditorTestList, then frees the object itself only
+    /// when bit 0 of m is set. The pointer is returned either way.
     /// </summary>
-    public unsafe static void* xd(EqEditorTestList* e, uint m) {
-        xf(e);
+    public unsafe static void* DeleteEqEditorTestList(EqEditorTestList* e, uint m) {
+        DestroyEqEditorTestList(e);
         if ((m & 1u) != 0u) {
             Module.delete(e);
         }
@@ -79,32 +79,32 @@ internal partial class Module {
         return e;
     }
 
-    public unsafe static void xf(EqEditorTestList* e) {
+    public unsafe static void DestroyEqEditorTestList(EqEditorTestList* e) {
         // The list member starts 4 bytes into the object.
-        xm((_STL.bl*)((byte*)e + 4));
+        StringVectorDestructor((_STL.string_vector*)((byte*)e + 4));
     }
 
-    public unsafe static void xi(_STL.bk* e) {
-        uint num = (uint)(*(int*)e);
-        if (num != 0u) {
+    public unsafe static void UIntVectorDestructor(_STL.uint_vector* e) {
+        uint buffer = (uint)(*(int*)e);
+        if (buffer != 0u) {
             // Frees the buffer using its capacity in bytes: the third field minus the first,
             // rounded down to a multiple of 4.
-            Module.aea((void*)num, (uint)((int)((uint)(*((int*)e + 2)) - num) >> 2 << 2));
+            Module.FreeBytes((void*)buffer, (uint)((int)((uint)(*((int*)e + 2)) - buffer) >> 2 << 2));
         }
     }
 
-    public unsafe static uint xj(_STL.bl* e) {
+    public unsafe static uint GetStringVectorSize(_STL.string_vector* e) {
         // The element count is the byte span between the first two fields divided by the 12-byte
         // element size.
         return (uint)((*((int*)e + 1) - *(int*)e) / 12);
     }
 
-    public unsafe static _STL.v* xk(_STL.bl* e, uint __n) {
-        return (_STL.v*)((int)(__n * 12) + *(int*)e);
+    public unsafe static _STL.basic_string* GetStringVectorElement(_STL.string_vector* e, uint __n) {
+        return (_STL.basic_string*)((int)(__n * 12) + *(int*)e);
     }
 
     [SpecialName]
-    public unsafe static _STL.bl* xl(_STL.bl* e, _STL.ay* __a) {
+    public unsafe static _STL.string_vector* ConstructStringVector(_STL.string_vector* e, _STL.string_allocator* __a) {
         *(int*)e = 0;
         *((int*)e + 1) = 0;
         *((int*)e + 2) = 0;
@@ -112,102 +112,102 @@ internal partial class Module {
     }
 
     [SpecialName]
-    public unsafe static _STL.ay* xo(_STL.ay* e) {
+    public unsafe static _STL.string_allocator* ConstructStringAllocator(_STL.string_allocator* e) {
         return e;
     }
 
-    public unsafe static void xq(_STL.ay* e) {
+    public unsafe static void DestroyStringAllocator(_STL.string_allocator* e) {
     }
 
-    public unsafe static _STL.bj* xr(_STL.bk* e, _STL.bj* m) {
+    public unsafe static _STL.uint_allocator* GetUIntVectorAllocator(_STL.uint_vector* e, _STL.uint_allocator* m) {
         return m;
     }
 
-    public unsafe static uint xs(_STL.bk* e) {
+    public unsafe static uint GetUIntVectorSize(_STL.uint_vector* e) {
         // The element count is the byte span divided by 4, the size of one uint.
         return (uint)(*((int*)e + 1) - *(int*)e >> 2);
     }
 
     [SpecialName]
-    public unsafe static _STL.bt* xt(_STL.bt* e, uint __n, _STL.bj* __a) {
+    public unsafe static _STL.uint_vector_base* ConstructUIntVectorBase(_STL.uint_vector_base* e, uint __n, _STL.uint_allocator* __a) {
         *(int*)e = 0;
         *((int*)e + 1) = 0;
 
         // The third field, at offset 8, holds the end-of-capacity pointer.
-        _STL.bx* asStp = (_STL.bx*)((byte*)e + 8);
+        _STL.uint_alloc_proxy* endOfStorage = (_STL.uint_alloc_proxy*)((byte*)e + 8);
 
-        Module.yf(asStp, __a, null);
+        Module.ConstructUIntAllocProxy(endOfStorage, __a, null);
 
-        void* num;
+        void* buffer;
         // Requesting zero elements allocates nothing and leaves all three pointers null.
         if (__n != 0u) {
-            num = Module.adz(__n << 2);
+            buffer = Module.AllocateBytes(__n << 2);
         }
         else {
-            num = null;
+            buffer = null;
         }
 
-        *(int*)e = (int)num;
-        *((int*)e + 1) = (int)num;
-        *(int*)asStp = (int)__n * 4 + (int)num;
+        *(int*)e = (int)buffer;
+        *((int*)e + 1) = (int)buffer;
+        *(int*)endOfStorage = (int)__n * 4 + (int)buffer;
 
         return e;
     }
 
-    public unsafe static void xu(_STL.bt* e) {
-        uint num = (uint)(*(int*)e);
-        if (num != 0u) {
-            Module.aea((void*)num, (uint)((int)((uint)(*((int*)e + 2)) - num) >> 2 << 2));
+    public unsafe static void DestroyUIntVectorBase(_STL.uint_vector_base* e) {
+        uint buffer = (uint)(*(int*)e);
+        if (buffer != 0u) {
+            Module.FreeBytes((void*)buffer, (uint)((int)((uint)(*((int*)e + 2)) - buffer) >> 2 << 2));
         }
     }
 
-    public unsafe static void xv(_STL.bj* e) {
+    public unsafe static void DestroyUIntAllocator(_STL.uint_allocator* e) {
     }
 
-    public unsafe static _STL.v* xx(_STL.bl* e) {
-        return (_STL.v*)(*(int*)e);
+    public unsafe static _STL.basic_string* GetStringVectorBegin(_STL.string_vector* e) {
+        return (_STL.basic_string*)(*(int*)e);
     }
 
     [SpecialName]
-    public unsafe static _STL.bu* xy(_STL.bu* e, _STL.ay* __a) {
+    public unsafe static _STL.string_vector_base* ConstructStringVectorBase(_STL.string_vector_base* e, _STL.string_allocator* __a) {
         *(int*)e = 0;
         *((int*)e + 1) = 0;
 
-        _STL.bz* asStp = (_STL.bz*)((byte*)e + 8);
+        _STL.string_alloc_proxy* endOfStorage = (_STL.string_alloc_proxy*)((byte*)e + 8);
 
-        Module.yk(asStp, __a, null);
+        Module.ConstructStringAllocProxy(endOfStorage, __a, null);
 
         return e;
     }
 
-    public unsafe static void xz(_STL.bu* e) {
-        uint num = (uint)(*(int*)e);
-        if (num != 0u) {
+    public unsafe static void DestroyStringVectorBase(_STL.string_vector_base* e) {
+        uint buffer = (uint)(*(int*)e);
+        if (buffer != 0u) {
             // Frees the buffer using its capacity rounded down to whole 12-byte elements.
-            Module.aea((void*)num, (uint)((*((int*)e + 2) - (int)num) / 12 * 12));
+            Module.FreeBytes((void*)buffer, (uint)((*((int*)e + 2) - (int)buffer) / 12 * 12));
         }
     }
 
-    public unsafe static void ya(_STL.bx* e) {
+    public unsafe static void DestroyUIntAllocProxy(_STL.uint_alloc_proxy* e) {
     }
 
-    public unsafe static void yb(_STL.bz* e) {
+    public unsafe static void DestroyStringAllocProxy(_STL.string_alloc_proxy* e) {
     }
 
     [SpecialName]
-    public unsafe static _STL.bj* yc(_STL.bj* e, _STL.bj* __unnamed000) {
+    public unsafe static _STL.uint_allocator* ConstructUIntAllocator(_STL.uint_allocator* e, _STL.uint_allocator* __unnamed000) {
         return e;
     }
 
-    public unsafe static void ye(_STL.bj* e, uint* __p, uint __n) {
+    public unsafe static void DeallocateUInts(_STL.uint_allocator* e, uint* __p, uint __n) {
         if (__p != (uint*)null) {
-            Module.aea(__p, __n << 2);
+            Module.FreeBytes(__p, __n << 2);
             return;
         }
     }
 
     [SpecialName]
-    public unsafe static _STL.bx* yf(_STL.bx* e, _STL.bj* __a, uint* __p) {
+    public unsafe static _STL.uint_alloc_proxy* ConstructUIntAllocProxy(_STL.uint_alloc_proxy* e, _STL.uint_allocator* __a, uint* __p) {
         *(int*)e = (int)__p;
         return e;
     }
@@ -216,57 +216,56 @@ internal partial class Module {
     /// Destroys each 12-byte element from begin to end first, then frees the buffer. Freeing first
     /// would leave the destructor running on released memory.
     /// </summary>
-    public unsafe static void yg(_STL.bl* e) {
-        int num = *((int*)e + 1);
-        int num2 = *(int*)e;
-        if (num2 != num) {
+    public unsafe static void DestroyStringVector(_STL.string_vector* e) {
+        int end = *((int*)e + 1);
+        int current = *(int*)e;
+        if (current != end) {
             do {
-                Module.aeg((_STL.v*)num2);
-                num2 += 12;
+                Module.StringDestructor((_STL.basic_string*)current);
+                current += 12;
             }
-            while (num2 != num);
+            while (current != end);
         }
 
-        int num3 = *(int*)e;
-        if (num3 != 0) {
-            Module.aea((void*)num3, (uint)((*((int*)e + 2) - num3) / 12 * 12));
+        int buffer = *(int*)e;
+        if (buffer != 0) {
+            Module.FreeBytes((void*)buffer, (uint)((*((int*)e + 2) - buffer) / 12 * 12));
         }
     }
 
-    public unsafe static void yh(_STL.bl* e, _STL.v* __s, _STL.v* __f, _STL.v* __e) {
+    public unsafe static void SetStringVectorPointers(_STL.string_vector* e, _STL.basic_string* __s, _STL.basic_string* __f, _STL.basic_string* __e) {
         *(int*)e = (int)__s;
         *((int*)e + 1) = (int)__f;
         *((int*)e + 2) = (int)__e;
     }
 
-    public unsafe static void yj(_STL.ay* e, _STL.v* __p, uint __n) {
-        if (__p != (_STL.v*)null) {
-            Module.aea(__p, __n * 12u);
+    public unsafe static void DeallocateStrings(_STL.string_allocator* e, _STL.basic_string* __p, uint __n) {
+        if (__p != (_STL.basic_string*)null) {
+            Module.FreeBytes(__p, __n * 12u);
             return;
         }
     }
 
     [SpecialName]
-    public unsafe static _STL.bz* yk(_STL.bz* e, _STL.ay* __a, _STL.v* __p) {
+    public unsafe static _STL.string_alloc_proxy* ConstructStringAllocProxy(_STL.string_alloc_proxy* e, _STL.string_allocator* __a, _STL.basic_string* __p) {
         *(int*)e = (int)__p;
         return e;
     }
 
     [SpecialName]
-    public unsafe static _STL.ay* xo(_STL.ay* e, _STL.ay* __unnamed000) {
+    public unsafe static _STL.string_allocator* ConstructStringAllocator(_STL.string_allocator* e, _STL.string_allocator* __unnamed000) {
         return e;
     }
 
     [SpecialName]
-    public unsafe static bool yl(_STL.v* __x, sbyte* __s) {
+    public unsafe static bool StringEquals(_STL.basic_string* __x, sbyte* __s) {
         // Equal only if the lengths match and the bytes compare equal. Checking the length first
         // skips the byte compare when the sizes already differ.
-        return Module.aed(__x) == Module.aee(__s) &&
-               Module.aec(Module.aeb(__x), __s, Module.aee(__s)) == 0 ?
-               true : false;
+        return Module.GetStringLength(__x) == Module.GetCStringLength(__s) &&
+               Module.CompareChars(Module.GetStringData(__x), __s, Module.GetCStringLength(__s)) == 0;
     }
 
-    public unsafe static uint* ym(uint* __first, uint* __last, uint* __result, _STL.__true_type* __unnamed003) {
+    public unsafe static uint* UninitializedCopyUInts(uint* __first, uint* __last, uint* __result, _STL.__true_type* __unnamed003) {
         if ((int)__last == (int)__first) {
             return __result;
         }
@@ -275,48 +274,49 @@ internal partial class Module {
         return (uint*)((byte*)Module.memmove(__result, __first, (uint)distance) + distance);
     }
 
-    public unsafe static void yn(uint* __first, uint* __last) {
+    public unsafe static void DestroyUInts(uint* __first, uint* __last) {
     }
 
-    public unsafe static void yo(_STL.v* __first, _STL.v* __last) {
+    public unsafe static void DestroyStrings(_STL.basic_string* __first, _STL.basic_string* __last) {
         if (__first != __last) {
-            _STL.v* ptr = __first;
+            _STL.basic_string* ptr = __first;
             do {
-                Module.aeg(ptr);
-                ptr = (_STL.v*)((byte*)ptr + 12);
+                Module.StringDestructor(ptr);
+                ptr = (_STL.basic_string*)((byte*)ptr + 12);
             }
             while (ptr != __last);
         }
     }
 
     /// <summary>
-    /// If aef throws, flag is still false, so the finally block runs the placement delete on __p.
-    /// aef sets flag only when it returns normally.
+    /// If StringCopyConstructor throws, constructed is still false, so the finally block runs the
+    /// placement delete on __p. StringCopyConstructor sets constructed only when it returns
+    /// normally.
     /// </summary>
-    public unsafe static void yp(_STL.v* __p, _STL.v* __val) {
-        bool flag = false;
+    public unsafe static void ConstructString(_STL.basic_string* __p, _STL.basic_string* __val) {
+        bool constructed = false;
         try {
             if (__p == null) {
-                flag = true;
+                constructed = true;
             }
             else {
-                Module.aef(__p, __val);
-                flag = true;
+                Module.StringCopyConstructor(__p, __val);
+                constructed = true;
             }
         }
         finally {
-            if (!flag) {
+            if (!constructed) {
                 Module.delete(__p, __p);
             }
         }
     }
 
-    public unsafe static uint* yq(uint* __a, uint* __b) {
+    public unsafe static uint* MaxUInt(uint* __a, uint* __b) {
         // Returns the pointer to the larger value. On a tie it returns __a.
         return (uint*)((*__a < *__b) ? __b : __a);
     }
 
-    public unsafe static uint* yu(uint* __first, uint* __last, uint* __result, _STL.__true_type* __unnamed003) {
+    public unsafe static uint* CopyUIntsAux(uint* __first, uint* __last, uint* __result, _STL.__true_type* __unnamed003) {
         if ((int)__last == (int)__first) {
             return __result;
         }
@@ -325,21 +325,21 @@ internal partial class Module {
         return (uint*)((byte*)Module.memmove(__result, __first, (uint)(distance)) + distance);
     }
 
-    public unsafe static void yv(uint* __first, uint* __last, uint* __unnamed002) {
+    public unsafe static void DestroyUIntsOfType(uint* __first, uint* __last, uint* __unnamed002) {
     }
 
-    public unsafe static void yw(_STL.v* __first, _STL.v* __last, _STL.v* __unnamed002) {
+    public unsafe static void DestroyStringsOfType(_STL.basic_string* __first, _STL.basic_string* __last, _STL.basic_string* __unnamed002) {
         if (__first != __last) {
-            _STL.v* ptr = __first;
+            _STL.basic_string* ptr = __first;
             do {
-                Module.aeg(ptr);
-                ptr = (_STL.v*)((byte*)ptr + 12);
+                Module.StringDestructor(ptr);
+                ptr = (_STL.basic_string*)((byte*)ptr + 12);
             }
             while (ptr != __last);
         }
     }
 
-    public unsafe static uint* yz(uint* __first, uint* __last, uint* __result, _STL.__true_type* __unnamed003) {
+    public unsafe static uint* CopyUIntPointers(uint* __first, uint* __last, uint* __result, _STL.__true_type* __unnamed003) {
         if ((int)__last == (int)__first) {
             return __result;
         }
@@ -348,28 +348,28 @@ internal partial class Module {
         return (uint*)((byte*)Module.memmove(__result, __first, (uint)distance) + distance);
     }
 
-    public unsafe static void za(uint* __unnamed000, uint* __unnamed001, _STL.__true_type* __unnamed002) {
+    public unsafe static void DestroyUIntsAux(uint* __unnamed000, uint* __unnamed001, _STL.__true_type* __unnamed002) {
     }
 
-    public unsafe static void zb(_STL.v* __first, _STL.v* __last, _STL.__false_type* __unnamed002) {
+    public unsafe static void DestroyStringsAux(_STL.basic_string* __first, _STL.basic_string* __last, _STL.__false_type* __unnamed002) {
         if (__first != __last) {
             do {
-                Module.aeg(__first);
-                __first = (_STL.v*)((byte*)__first + 12);
+                Module.StringDestructor(__first);
+                __first = (_STL.basic_string*)((byte*)__first + 12);
             }
             while (__first != __last);
         }
     }
 
-    public unsafe static void zc(_STL.v* __pointer) {
-        Module.aeg(__pointer);
+    public unsafe static void DestroyString(_STL.basic_string* __pointer) {
+        Module.StringDestructor(__pointer);
     }
 
     /// <summary>
     /// Runs the destructor, then frees the memory only when bit 0 of m is set.
     /// </summary>
-    public unsafe static void* zd(_STL.v* e, uint m) {
-        Module.aeg(e);
+    public unsafe static void* DeleteString(_STL.basic_string* e, uint m) {
+        Module.StringDestructor(e);
         if ((m & 1u) != 0u) {
             Module.delete(e);
         }
@@ -377,11 +377,11 @@ internal partial class Module {
         return e;
     }
 
-    public unsafe static void ze(sbyte* __unnamed000, sbyte* __unnamed001) {
+    public unsafe static void DestroyChars(sbyte* __unnamed000, sbyte* __unnamed001) {
     }
 
 
-    public unsafe static sbyte* zf(sbyte* __first, sbyte* __last, sbyte* __result) {
+    public unsafe static sbyte* CopyChars(sbyte* __first, sbyte* __last, sbyte* __result) {
         if ((int)__last == (int)__first) {
             return __result;
         }
@@ -416,29 +416,29 @@ internal partial class Module {
         return "";
     }
 
-    public unsafe static void AddFilesToTree(_STL.bl* fileNames, TreeNode root) {
+    public unsafe static void AddFilesToTree(_STL.string_vector* fileNames, TreeNode root) {
         Hashtable dirCache = new Hashtable();
         // Two passes are made. Every folder path is added to dirCache before any file is placed,
         // so a file never looks up a folder node that does not exist yet. Entries are 12 bytes
         // apart; the count is (end - begin) / 12.
         for (uint count = 0u; count < (uint)((*((int*)fileNames + 1) - *(int*)fileNames) / 12); count++) {
-            AddPathToTree((_STL.v*)((int)(count * 12u) + *(int*)fileNames), root, dirCache);
+            AddPathToTree((_STL.basic_string*)((int)(count * 12u) + *(int*)fileNames), root, dirCache);
         }
 
         for (uint count = 0u; count < (uint)((*((int*)fileNames + 1) - *(int*)fileNames) / 12); count++) {
 
             //add file
-            AddFileToTree((_STL.v*)((int)(count * 12u) + *(int*)fileNames), root, dirCache);
+            AddFileToTree((_STL.basic_string*)((int)(count * 12u) + *(int*)fileNames), root, dirCache);
         }
     }
 
     #region questEditor
-    public unsafe static void zi(mem.dn* e) {
-        Module.xm((_STL.bl*)e);
+    public unsafe static void DestroyStringList(mem.string_list* e) {
+        Module.StringVectorDestructor((_STL.string_vector*)e);
     }
 
     [SpecialName]
-    public unsafe static mem.dn* zj(mem.dn* e) {
+    public unsafe static mem.string_list* ConstructStringList(mem.string_list* e) {
         *(int*)e = 0;
         *((int*)e + 1) = 0;
         *((int*)e + 2) = 0;
@@ -446,75 +446,73 @@ internal partial class Module {
         return e;
     }
 
-    public unsafe static _STL.v* axc(_STL.bl* e) {
-        return (_STL.v*)(*(int*)e);
+    public unsafe static _STL.basic_string* GetStringVectorFront(_STL.string_vector* e) {
+        return (_STL.basic_string*)(*(int*)e);
     }
 
-    public unsafe static _STL.v* zk(_STL.bl* e) {
-        return (_STL.v*)(*((int*)e + 1));
+    public unsafe static _STL.basic_string* GetStringVectorEnd(_STL.string_vector* e) {
+        return (_STL.basic_string*)(*((int*)e + 1));
     }
 
-    public unsafe static _STL.v* axb(_STL.bl* e, uint __n) {
-        return (_STL.v*)((int)(__n * 12) + *(int*)e);
+    public unsafe static _STL.basic_string* GetConstStringVectorElement(_STL.string_vector* e, uint __n) {
+        return (_STL.basic_string*)((int)(__n * 12) + *(int*)e);
     }
 
     /// <summary>
-    /// The negation of yl: true when the lengths differ or the bytes differ.
+    /// The negation of StringEquals: true when the lengths differ or the bytes differ.
     /// </summary>
-    public unsafe static bool zl(_STL.v* __x, sbyte* __s) {
-        return Module.aed(__x) != Module.aee(__s) ||
-               Module.aec(Module.aeb(__x), __s, Module.aee(__s)) != 0 ?
-               true : false;
+    public unsafe static bool StringNotEquals(_STL.basic_string* __x, sbyte* __s) {
+        return Module.GetStringLength(__x) != Module.GetCStringLength(__s) ||
+               Module.CompareChars(Module.GetStringData(__x), __s, Module.GetCStringLength(__s)) != 0;
     }
 
     [SpecialName]
-    public unsafe static bool yl(_STL.v* __x, _STL.v* __y) {
+    public unsafe static bool StringEquals(_STL.basic_string* __x, _STL.basic_string* __y) {
         // Only __x's length is passed to the compare. This is enough because the lengths were
         // already found equal.
-        return Module.aed(__x) == Module.aed(__y) &&
-               Module.aec(Module.aeb(__x), Module.aeb(__y), Module.aed(__x)) == 0 ?
-               true : false;
+        return Module.GetStringLength(__x) == Module.GetStringLength(__y) &&
+               Module.CompareChars(Module.GetStringData(__x), Module.GetStringData(__y), Module.GetStringLength(__x)) == 0;
     }
 
     /// <summary>
-    /// True when the trigger element is an action. zo is true when it is a condition.
+    /// True when the trigger element is an action. IsCondition is true when it is a condition.
     /// </summary>
-    public static bool zn(QuestEditor.ManagedTriggerElement t) {
-        return (object)t as QuestEditor.ManagedActionProperties != null;
-    }
-
-    public static bool zo(QuestEditor.ManagedTriggerElement t) {
-        return (object)t as QuestEditor.ManagedConditionProperties != null;
-    }
-
-    public static bool zp(Object t) {
-        return t as QuestEditor.ManagedTriggerElement != null;
-    }
-
-    public static bool zq(Object t) {
-        return t as QuestEditor.ManagedTrigger != null;
-    }
-
-    public static bool zr(Object t) {
-        return t as QuestEditor.ManagedQuestStep != null;
-    }
-
-    public static bool zs(Object t) {
+    public static bool IsAction(QuestEditor.ManagedTriggerElement t) {
         return t as QuestEditor.ManagedActionProperties != null;
     }
 
-    public static bool zt(Object t) {
+    public static bool IsCondition(QuestEditor.ManagedTriggerElement t) {
         return t as QuestEditor.ManagedConditionProperties != null;
     }
 
-    public unsafe static int zw(sbyte** __first, sbyte** __last) {
+    public static bool IsTriggerElement(Object t) {
+        return t as QuestEditor.ManagedTriggerElement != null;
+    }
+
+    public static bool IsTrigger(Object t) {
+        return t as QuestEditor.ManagedTrigger != null;
+    }
+
+    public static bool IsQuestStep(Object t) {
+        return t as QuestEditor.ManagedQuestStep != null;
+    }
+
+    public static bool IsAction(Object t) {
+        return t as QuestEditor.ManagedActionProperties != null;
+    }
+
+    public static bool IsCondition(Object t) {
+        return t as QuestEditor.ManagedConditionProperties != null;
+    }
+
+    public unsafe static int GetCharDistance(sbyte** __first, sbyte** __last) {
         // Reads the int at each address and subtracts, so the result is the distance between the
         // two stored char pointers, in bytes.
         return *(int*)__last - *(int*)__first;
     }
 
 
-    public unsafe static sbyte* zx(sbyte* __first, sbyte* __last, sbyte* __result) {
+    public unsafe static sbyte* UninitializedCopyChars(sbyte* __first, sbyte* __last, sbyte* __result) {
         if ((int)__last == (int)__first) {
             return __result;
         }
@@ -523,11 +521,11 @@ internal partial class Module {
         return (sbyte*)Module.memmove(__result, __first, (uint)distance) + distance;
     }
 
-    public unsafe static int zy(sbyte** __first, sbyte** __last, _STL.random_access_iterator_tag* __unnamed002) {
+    public unsafe static int GetCharDistanceAux(sbyte** __first, sbyte** __last, _STL.random_access_iterator_tag* __unnamed002) {
         return *(int*)__last - *(int*)__first;
     }
 
-    public unsafe static sbyte* zz(sbyte* __first, sbyte* __last, sbyte* __result, _STL.__true_type* __unnamed003) {
+    public unsafe static sbyte* UninitializedCopyCharsAux(sbyte* __first, sbyte* __last, sbyte* __result, _STL.__true_type* __unnamed003) {
         if ((int)__last == (int)__first) {
             return __result;
         }
@@ -536,7 +534,7 @@ internal partial class Module {
         return (sbyte*)Module.memmove(__result, __first, (uint)distance) + distance;
     }
 
-    public unsafe static sbyte* aab(sbyte* __first, sbyte* __last, sbyte* __result, _STL.__true_type* __unnamed003) {
+    public unsafe static sbyte* CopyCharsAux(sbyte* __first, sbyte* __last, sbyte* __result, _STL.__true_type* __unnamed003) {
         if ((int)__last == (int)__first) {
             return __result;
         }
@@ -545,7 +543,7 @@ internal partial class Module {
         return (sbyte*)Module.memmove(__result, __first, (uint)distance) + distance;
     }
 
-    public unsafe static sbyte* aae(sbyte* __first, sbyte* __last, sbyte* __result, _STL.__true_type* __unnamed003) {
+    public unsafe static sbyte* CopyCharPointers(sbyte* __first, sbyte* __last, sbyte* __result, _STL.__true_type* __unnamed003) {
         if ((int)__last == (int)__first) {
             return __result;
         }

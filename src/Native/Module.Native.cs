@@ -11,7 +11,7 @@ using System.Windows.Forms;
 internal unsafe partial class Module
 {
     // The length of the trim list of ManagedDialogPak.TrimAndClean: a comma and a NUL.
-    internal const uint hb = 2;
+    internal const uint TrimCharCount = 2;
 
     public static void* memmove(void* destination, void* source, uint count)
     {
@@ -20,12 +20,12 @@ internal unsafe partial class Module
     }
 
     // Allocates and frees native memory.
-    public static void* adz(uint size) { return (void*)Marshal.AllocHGlobal((int)size); }
-    public static void aea(void* p, uint size) { Marshal.FreeHGlobal((IntPtr)p); }
+    public static void* AllocateBytes(uint size) { return (void*)Marshal.AllocHGlobal((int)size); }
+    public static void FreeBytes(void* p, uint size) { Marshal.FreeHGlobal((IntPtr)p); }
 
     // A native string: its characters, its comparison, its length and strlen.
-    public static sbyte* aeb(_STL.v* s) { return (sbyte*)(*(int*)s); }
-    public static int aec(sbyte* a, sbyte* b, uint count)
+    public static sbyte* GetStringData(_STL.basic_string* s) { return (sbyte*)(*(int*)s); }
+    public static int CompareChars(sbyte* a, sbyte* b, uint count)
     {
         for (uint i = 0; i < count; i++)
         {
@@ -36,41 +36,41 @@ internal unsafe partial class Module
         }
         return 0;
     }
-    public static uint aed(_STL.v* s) { return (uint)(*((int*)s + 1) - *(int*)s); }
-    public static uint aee(sbyte* s) { uint n = 0; while (s[n] != 0) n++; return n; }
+    public static uint GetStringLength(_STL.basic_string* s) { return (uint)(*((int*)s + 1) - *(int*)s); }
+    public static uint GetCStringLength(sbyte* s) { uint n = 0; while (s[n] != 0) n++; return n; }
 
     /// <summary>
-    /// Makes p a copy of the native string val; aeg frees what such a copy holds.
+    /// Makes p a copy of the native string val; StringDestructor frees what such a copy holds.
     /// </summary>
-    public static void aef(_STL.v* p, _STL.v* val)
+    public static void StringCopyConstructor(_STL.basic_string* p, _STL.basic_string* val)
     {
-        uint length = aed(val);
-        sbyte* copy = (sbyte*)adz(length + 1);
-        memmove(copy, aeb(val), length);
+        uint length = GetStringLength(val);
+        sbyte* copy = (sbyte*)AllocateBytes(length + 1);
+        memmove(copy, GetStringData(val), length);
         copy[length] = 0;
         *(int*)p = (int)copy;
         *((int*)p + 1) = (int)copy + (int)length;
         *((int*)p + 2) = (int)copy + (int)length + 1;
     }
-    public static void aeg(_STL.v* p)
+    public static void StringDestructor(_STL.basic_string* p)
     {
         if (*(int*)p != 0)
         {
-            aea((void*)(*(int*)p), 0);
+            FreeBytes((void*)(*(int*)p), 0);
         }
     }
 
     // Frees a vector of native strings.
-    public static void xm(_STL.bl* e) { yg(e); }
+    public static void StringVectorDestructor(_STL.string_vector* e) { DestroyStringVector(e); }
 
     /// <summary>
     /// Makes the vector of uints e a copy of m.
     /// </summary>
-    public static void xh(_STL.bk* e, _STL.bk* m)
+    public static void AssignUIntVector(_STL.uint_vector* e, _STL.uint_vector* m)
     {
-        xi(e);
-        uint count = xs(m);
-        void* buffer = count != 0 ? adz(count << 2) : null;
+        UIntVectorDestructor(e);
+        uint count = GetUIntVectorSize(m);
+        void* buffer = count != 0 ? AllocateBytes(count << 2) : null;
         if (count != 0)
         {
             memmove(buffer, (void*)(*(int*)m), count << 2);
@@ -80,14 +80,14 @@ internal unsafe partial class Module
         *((int*)e + 2) = *((int*)e + 1);
     }
 
-    public static void AddPathToTree(_STL.v* path, TreeNode root, Hashtable dirCache)
+    public static void AddPathToTree(_STL.basic_string* path, TreeNode root, Hashtable dirCache)
     {
-        AddPathToTree(new string(aeb(path), 0, (int)aed(path)), root, dirCache);
+        AddPathToTree(new string(GetStringData(path), 0, (int)GetStringLength(path)), root, dirCache);
     }
 
-    public static void AddFileToTree(_STL.v* path, TreeNode root, Hashtable dirCache)
+    public static void AddFileToTree(_STL.basic_string* path, TreeNode root, Hashtable dirCache)
     {
-        AddFileToTree(new string(aeb(path), 0, (int)aed(path)), root, dirCache);
+        AddFileToTree(new string(GetStringData(path), 0, (int)GetStringLength(path)), root, dirCache);
     }
 
     /// <summary>

@@ -2,15 +2,15 @@
 // in this program runs through them; they are empty so that those signatures compile.
 namespace _STL
 {
-    public struct v { }
-    public struct ay { }
-    public struct bj { }
-    public struct bk { }
-    public struct bl { }
-    public struct bt { }
-    public struct bu { }
-    public struct bx { }
-    public struct bz { }
+    public struct basic_string { }
+    public struct string_allocator { }
+    public struct uint_allocator { }
+    public struct uint_vector { }
+    public struct string_vector { }
+    public struct uint_vector_base { }
+    public struct string_vector_base { }
+    public struct uint_alloc_proxy { }
+    public struct string_alloc_proxy { }
     public struct random_access_iterator_tag { }
     public struct __true_type { }
     public struct __false_type { }
@@ -18,8 +18,8 @@ namespace _STL
 
 namespace mem
 {
-    public struct at { }
-    public struct dn { }
+    public struct uint_list { }
+    public struct string_list { }
 }
 
 public struct HINSTANCE__ { }
