@@ -137,8 +137,7 @@ public class AddTokenForm : System.Windows.Forms.Form
     this.tokenListBox.Items.Clear();
     if (found_index > 0) {
       for (int j = 0; j < found_index; j++) {
-	string item = temp_list[j];
-	this.tokenListBox.Items.Add(item);
+	this.tokenListBox.Items.Add(temp_list[j]);
       }
     }
     return exact_match;

@@ -461,9 +461,7 @@ namespace QuestEditor
 
 					SendMCIString(openString);
 
-					string playString = "play " + this.fullAudioFileInfo.Name + " from 0";
-
-					SendMCIString(playString);
+					SendMCIString("play " + this.fullAudioFileInfo.Name + " from 0");
 
 					// Image 1 shows pause while the clip plays; image 0 shows play again.
 					this.playPauseButton.ImageIndex   = 1;
@@ -472,8 +470,7 @@ namespace QuestEditor
 				}
 				else if (this.fullAudioFileInfo != null)
 				{
-					string playString = "resume " + this.fullAudioFileInfo.Name;
-					SendMCIString(playString);
+					SendMCIString("resume " + this.fullAudioFileInfo.Name);
 
 					this.playPauseButton.ImageIndex = 1;
 					this.isPlayButton = false;
@@ -481,8 +478,7 @@ namespace QuestEditor
 			}
 			else if (this.isPlayButton == false)
 			{
-				string pauseString = "pause " + this.fullAudioFileInfo.Name;
-				SendMCIString(pauseString);
+				SendMCIString("pause " + this.fullAudioFileInfo.Name);
 				
 				this.playPauseButton.ImageIndex   = 0;
 				this.isPlayButton = true;
@@ -493,8 +489,7 @@ namespace QuestEditor
 		{
 			if (this.fullAudioFileInfo != null)
 			{
-				string stopString = "stop " + this.fullAudioFileInfo.Name;
-				SendMCIString(stopString);
+				SendMCIString("stop " + this.fullAudioFileInfo.Name);
 				SendMCIString("close " + this.fullAudioFileInfo.Name);
 
 				// Clearing this makes the next play reopen the clip and start it from 0.
@@ -519,9 +514,9 @@ namespace QuestEditor
 			for (int i = 0; i < this.dialogPakFileCount; i++)
 			{
 				ManagedDialogPak dialogPak = (ManagedDialogPak)this.dialogPakFiles.GetValue(i);
-				TreeNode name = new TreeNode(dialogPak.ToString(),0,0);
-				name.Tag = dialogPak;
-				this.dialogPakTreeView.Nodes.Add(name);
+				TreeNode pakNode = new TreeNode(dialogPak.ToString(),0,0);
+				pakNode.Tag = dialogPak;
+				this.dialogPakTreeView.Nodes.Add(pakNode);
 			}
 		}
 

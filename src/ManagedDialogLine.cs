@@ -81,22 +81,22 @@ namespace QuestEditor
             return "";
         }
         
-        public void InsertData(string first, string second) {
+        public void InsertData(string fieldName, string value) {
             // Keys match by substring, not equality, so a key holding extra text around "TextTag"
             // still matches. A null key throws here.
-            if (first.IndexOf("TextTag") != -1) {
-                textTag = second; 
+            if (fieldName.IndexOf("TextTag") != -1) {
+                textTag = value; 
                 IsValid = true;
             }
-            else if (first.IndexOf("SoundFile") != -1) {
-                soundFile = second;
+            else if (fieldName.IndexOf("SoundFile") != -1) {
+                soundFile = value;
                 IsValid = true;
             }
-            else if (first.IndexOf("SoundVolume") != -1) {                
+            else if (fieldName.IndexOf("SoundVolume") != -1) {                
                 // Convert.ToSingle uses the current culture, so a value like "20.5" may parse
                 // differently by locale. Non-numeric text throws FormatException and null gives
                 // zero.
-                soundVolume = Convert.ToSingle(second);
+                soundVolume = Convert.ToSingle(value);
             }
         }
     } /* EOF ManagedDialogLine */

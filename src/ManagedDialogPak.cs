@@ -55,27 +55,27 @@ namespace QuestEditor {
             }
         }
         
-        public void ExportDialogList(TreeView listBox) {
-            listBox.BeginUpdate();
-            listBox.Nodes.Clear();
+        public void ExportDialogList(TreeView treeView) {
+            treeView.BeginUpdate();
+            treeView.Nodes.Clear();
             IDictionaryEnumerator en = dialogLines.GetEnumerator();
             if (en.MoveNext()) {
                 while (en.Current != null) {
                     ManagedDialogLine line = (ManagedDialogLine)en.Value;
                     if (line.IsValid) {
                         // Image index 1 is used for both the normal and the selected state.
-                        TreeNode name = new TreeNode(line.ToString(),1,1);
+                        TreeNode lineNode = new TreeNode(line.ToString(),1,1);
                         
                         // The node keeps the line object so a selection can reach it directly.
-                        name.Tag = line;
-                        listBox.Nodes.Add(name);
+                        lineNode.Tag = line;
+                        treeView.Nodes.Add(lineNode);
                     }
                     if (!en.MoveNext()) {
                         break;    
                     }
                 }
             }
-            listBox.EndUpdate();
+            treeView.EndUpdate();
         }
         
         // Override string serialization method to return the file name.  Used by the TreeView
@@ -107,8 +107,7 @@ namespace QuestEditor {
             char[] split = ",".ToCharArray();
             // A limit of 2 splits only at the first comma, so commas inside the value stay in it.
             // For example, "a,b,c" gives ["a", "b,c"].
-            Array tokens = fullString.Split(split, 2);
-            return tokens;
+            return fullString.Split(split, 2);
         }
         
         public bool IsSupportedDbr(string dbrName) {
@@ -121,13 +120,13 @@ namespace QuestEditor {
             }
         }
         
-        public string TrimAndClean(string @string) {
+        public string TrimAndClean(string text) {
             // Only the first element is set to a comma. The others keep the default '\0', so
             // trailing commas and trailing null characters are both trimmed.
             char[] trims = new char[(int)Module.TrimCharCount];
             trims.Initialize();
             trims[0] = ',';
-            return @string.TrimEnd(trims);
+            return text.TrimEnd(trims);
         }
         
         #endregion
@@ -154,13 +153,13 @@ namespace QuestEditor {
         private void InsertDialogLineData(Array lineValues) {
             
             IDictionaryEnumerator en;
-            string name, field, outName;
+            string value, field, trimmedValue;
             ManagedDialogLine line;
             field = (string)lineValues.GetValue(0);
-            name = (string) lineValues.GetValue(1);
-            outName = TrimAndClean(name);
+            value = (string) lineValues.GetValue(1);
+            trimmedValue = TrimAndClean(value);
             // Values that are empty after trimming are not stored on any line.
-            if (outName != null && outName.Length != 0)  {
+            if (trimmedValue != null && trimmedValue.Length != 0)  {
                 en = dialogLines.GetEnumerator();
                 if (en.MoveNext()) {
                     while (en.Current != null) {
@@ -171,7 +170,7 @@ namespace QuestEditor {
                         // "defaultDialog", so a field containing a digit goes to that numbered
                         // line.
                         if (field.IndexOf(line.InternalRef) != -1) {
-                            line.InsertData(field, outName);
+                            line.InsertData(field, trimmedValue);
                             break;                            
                         }
                         

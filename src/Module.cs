@@ -397,12 +397,12 @@ internal partial class Module {
     /// "dir/sub\\file.txt" gives "dir/sub". If neither separator is present, the result is an empty
     /// string.
     /// </summary>
-    public static string GetDirectoryFromFileName(String modulename) {
+    public static string GetDirectoryFromFileName(String fileName) {
         String fwdSlash = "/";
         String backslash = "\\";
 
-        int lastFwdSlashIndex = modulename.LastIndexOf(fwdSlash);
-        int lastBackslashIndex = modulename.LastIndexOf(backslash);
+        int lastFwdSlashIndex = fileName.LastIndexOf(fwdSlash);
+        int lastBackslashIndex = fileName.LastIndexOf(backslash);
 
         int deviceStringLength;
         if(lastFwdSlashIndex > lastBackslashIndex)
@@ -411,7 +411,7 @@ internal partial class Module {
             deviceStringLength = lastBackslashIndex;
 
         if (deviceStringLength != -1)
-            return modulename.Substring(0, deviceStringLength);
+            return fileName.Substring(0, deviceStringLength);
 
         return "";
     }

@@ -77,7 +77,7 @@ namespace QuestEditor
         public byte[] GetByte()
         {
             // The species comes from the list; monsterIDTextBox is display only and never read.
-            Monster.MonsterID = Convert.ToInt32(((ComboxItem)comboBox1.SelectedItem).Values);
+            Monster.MonsterID = ((ComboxItem)comboBox1.SelectedItem).Values;
             Monster.Health = Convert.ToInt32(healthtextBox.Text.Trim());
             Monster.AttPow = Convert.ToInt32(attpowtextBox.Text.Trim());
             Monster.Size = Convert.ToInt32(sizetextBox.Text.Trim());

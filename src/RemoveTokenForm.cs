@@ -96,7 +96,7 @@ namespace QuestEditor
 		/// Cuts at whichever separator, '/' or '\\', comes last: "quests\\town/inn.qst" gives
 		/// "quests\\town". A name with no separator gives "".
 		/// </summary>
-		private string GetDirectoryFromFileName(string modulename)
+		private string GetDirectoryFromFileName(string fileName)
 		{
 			string directoryslash, windowsslash;
 			int directoryslash_offset, windowsslash_offset, slashoffset;
@@ -104,15 +104,15 @@ namespace QuestEditor
 			directoryslash = "/";
 			windowsslash = "\\";
 
-			directoryslash_offset = modulename.LastIndexOf(directoryslash);
-			windowsslash_offset = modulename.LastIndexOf(windowsslash);
+			directoryslash_offset = fileName.LastIndexOf(directoryslash);
+			windowsslash_offset = fileName.LastIndexOf(windowsslash);
 			if (directoryslash_offset > windowsslash_offset)
 				slashoffset = directoryslash_offset;
 			else
 				slashoffset = windowsslash_offset;
 
 			if (slashoffset != -1)
-				return modulename.Substring(0, slashoffset);
+				return fileName.Substring(0, slashoffset);
 			else
 				return "";
 		}

@@ -144,9 +144,9 @@ namespace QuestEditor.Class
             uint prevStep1, uint prevStep2)
         {
             uint offset = BYTE2(prevStep1) + 0x100;
-            uint v12 = BitConverter.ToUInt32(key_4096, (int)offset * 4);
+            uint box1Value = BitConverter.ToUInt32(key_4096, (int)offset * 4);
             uint tmpOffset = BYTE3(prevStep1);
-            uint step1 = v12 + BitConverter.ToUInt32(key_4096,(int) tmpOffset * 4);
+            uint step1 = box1Value + BitConverter.ToUInt32(key_4096,(int) tmpOffset * 4);
 
             tmpOffset = BYTE1(prevStep1) + 0x200;
             uint step2 = step1 ^ BitConverter.ToUInt32(key_4096, (int)tmpOffset * 4);

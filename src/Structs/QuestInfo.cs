@@ -33,7 +33,7 @@ namespace QuestEditor.Structs
         /// </summary>
         public string StrToHex(string mStr) //字符串转16进制
         {
-            return BitConverter.ToString(Encoding.Default.GetBytes(mStr)).Replace("-", " "); ;
+            return BitConverter.ToString(Encoding.Default.GetBytes(mStr)).Replace("-", " ");
         }
 
         public string HexToStr(string mHex) //16进制转字符串

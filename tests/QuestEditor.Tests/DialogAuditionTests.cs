@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using QuestEditor;
 using Xunit;
 
-// Job 19: the dialog audition tool, driven through DialogAuditionForm's own handlers.
+// The dialog audition tool, driven through DialogAuditionForm's own handlers.
 public class DialogAuditionTests
 {
     const string Pak1 =

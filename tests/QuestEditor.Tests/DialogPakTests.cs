@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using QuestEditor;
 using Xunit;
 
-// The dialog pak reader of job 19: a pak file's lines, listed in a tree.
+// The dialog pak reader: a pak file's lines, listed in a tree.
 public class DialogPakTests
 {
     // Reads the file into a tree, closing (and counting) any message box the reader shows.

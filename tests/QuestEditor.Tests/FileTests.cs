@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using QuestEditor;
 using Xunit;
 
-// Save, Open, Copy and Paste (jobs 10 to 12) and Print (job 14), through the main window and the
+// Save, Open, Copy and Paste and Print, through the main window and the
 // quest file as the program joins them.
 public unsafe class FileTests
 {
@@ -144,8 +144,8 @@ public unsafe class FileTests
         ((ActionProperties_GiveMoney)quest.AddNewQuestStep().AddNewTrigger().SpawnAction(null, 12)).MoneyNormal = 12345;
         quest.Filename = notAQuest;
         Assert.True(quest.Save());
-        System.Text.Encoding bytes = System.Text.Encoding.GetEncoding(28591);
-        File.WriteAllBytes(notAQuest, bytes.GetBytes(bytes.GetString(File.ReadAllBytes(notAQuest)).Replace("\u000512345", "\u000b99999999999")));
+        System.Text.Encoding latin1 = System.Text.Encoding.GetEncoding(28591);
+        File.WriteAllBytes(notAQuest, latin1.GetBytes(latin1.GetString(File.ReadAllBytes(notAQuest)).Replace("\u000512345", "\u000b99999999999")));
         Assert.False(new ManagedQuestFile(null).Load(notAQuest));
         File.Delete(notAQuest);
     }

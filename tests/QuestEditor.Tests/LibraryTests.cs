@@ -8,7 +8,7 @@ using QuestEditor.Class;
 using QuestEditor.Structs;
 using Xunit;
 
-// Job 20: the library classes read and write their byte records, the cipher and monsterID.txt.
+// The library classes read and write their byte records, the cipher and monsterID.txt.
 public class LibraryTests
 {
     static byte[] Record(int length, int seed)
