@@ -44,7 +44,7 @@ public unsafe class ActionProperties_GiveAttributePoints : ManagedActionProperti
         {
             // Uses the GiveMoney reward accessors on the interface 60 bytes in, so this type must
             // keep the same layout as GiveMoney up to that point.
-            return Module.Action_GiveMoney_getRegionNumber((GAME.ActionRewardInterface*)((nint)this.action + 60));
+            return Module.Action_GiveMoney_getRegionNumber((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset));
         }
         set
         {
@@ -56,7 +56,7 @@ public unsafe class ActionProperties_GiveAttributePoints : ManagedActionProperti
     {
         get
         {
-            return new string(Module.Action_GiveMoney_getLocationTag((GAME.ActionRewardInterface*)((nint)this.action + 60)));
+            return new string(Module.Action_GiveMoney_getLocationTag((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset)));
         }
         set
         {
@@ -68,7 +68,7 @@ public unsafe class ActionProperties_GiveAttributePoints : ManagedActionProperti
     {
         get
         {
-            return new string(Module.Action_GiveMoney_getTitleTag((GAME.ActionRewardInterface*)((nint)this.action + 60)));
+            return new string(Module.Action_GiveMoney_getTitleTag((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset)));
         }
         set
         {

@@ -45,7 +45,7 @@ namespace QuestEditor
                 // the addition would step over 60 whole Action_GiveExp structs. For an action at
                 // 0x1000 the interface is at 0x103C. The same offset is repeated in all six reward
                 // accessors and has to match the native layout.
-                return InternalInterface.GIVEEXPREWARD__GetRegionNumber((GAME.ActionRewardInterface*)((byte*)action + 60));
+                return InternalInterface.GIVEEXPREWARD__GetRegionNumber((GAME.ActionRewardInterface*)((byte*)action + GAME.RewardInterfaceOffset));
             }
             set
             {
@@ -57,7 +57,7 @@ namespace QuestEditor
             get
             {
                 // The tag text is copied out of native memory, so only the setter can change it.
-                return new string(InternalInterface.GIVEEXPREWARD__GetLocationTag((GAME.ActionRewardInterface*)((byte*)action + 60)));
+                return new string(InternalInterface.GIVEEXPREWARD__GetLocationTag((GAME.ActionRewardInterface*)((byte*)action + GAME.RewardInterfaceOffset)));
             }
             set
             {
@@ -68,7 +68,7 @@ namespace QuestEditor
         {
             get
             {
-                return new string(InternalInterface.GIVEEXPREWARD__GetTitleTag((GAME.ActionRewardInterface*)((byte*)action + 60)));
+                return new string(InternalInterface.GIVEEXPREWARD__GetTitleTag((GAME.ActionRewardInterface*)((byte*)action + GAME.RewardInterfaceOffset)));
             }
             set
             {

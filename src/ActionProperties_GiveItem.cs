@@ -44,7 +44,7 @@ public unsafe class ActionProperties_GiveItem : ManagedActionProperties
         {
             // GiveItem reuses the GiveMoney reward accessors on the interface at byte offset 60,
             // so both action types must keep that interface at the same offset.
-            return Module.Action_GiveMoney_getRegionNumber((GAME.ActionRewardInterface*)((nint)this.action + 60));
+            return Module.Action_GiveMoney_getRegionNumber((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset));
         }
         set
         {
@@ -57,7 +57,7 @@ public unsafe class ActionProperties_GiveItem : ManagedActionProperties
         get
         {
             // The location tag is copied out of native memory into a new managed string.
-            return new string(Module.Action_GiveMoney_getLocationTag((GAME.ActionRewardInterface*)((nint)this.action + 60)));
+            return new string(Module.Action_GiveMoney_getLocationTag((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset)));
         }
         set
         {
@@ -69,7 +69,7 @@ public unsafe class ActionProperties_GiveItem : ManagedActionProperties
     {
         get
         {
-            return new string(Module.Action_GiveMoney_getTitleTag((GAME.ActionRewardInterface*)((nint)this.action + 60)));
+            return new string(Module.Action_GiveMoney_getTitleTag((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset)));
         }
         set
         {

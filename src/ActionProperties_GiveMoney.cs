@@ -46,7 +46,7 @@ public unsafe class ActionProperties_GiveMoney : ManagedActionProperties
             // The reward fields live in an ActionRewardInterface placed 60 bytes into the native
             // action; the offset must match the native layout or these calls read unrelated
             // memory.
-            return Module.Action_GiveMoney_getRegionNumber((GAME.ActionRewardInterface*)((nint)this.action + 60));
+            return Module.Action_GiveMoney_getRegionNumber((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset));
         }
         set
         {
@@ -60,7 +60,7 @@ public unsafe class ActionProperties_GiveMoney : ManagedActionProperties
         {
             // The native string is copied into a managed string, so later edits to the native
             // value do not change what was returned.
-            return new string(Module.Action_GiveMoney_getLocationTag((GAME.ActionRewardInterface*)((nint)this.action + 60)));
+            return new string(Module.Action_GiveMoney_getLocationTag((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset)));
         }
         set
         {
@@ -73,7 +73,7 @@ public unsafe class ActionProperties_GiveMoney : ManagedActionProperties
     {
         get
         {
-            return new string(Module.Action_GiveMoney_getTitleTag((GAME.ActionRewardInterface*)((nint)this.action + 60)));
+            return new string(Module.Action_GiveMoney_getTitleTag((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset)));
         }
         set
         {

@@ -44,7 +44,7 @@ public unsafe class ActionProperties_GiveSkillPoints : ManagedActionProperties
         {
             // Reuses the GiveMoney reward accessors at byte offset 60; the native layout must keep
             // that interface at the same offset.
-            return Module.Action_GiveMoney_getRegionNumber((GAME.ActionRewardInterface*)((nint)this.action + 60));
+            return Module.Action_GiveMoney_getRegionNumber((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset));
         }
         set
         {
@@ -56,7 +56,7 @@ public unsafe class ActionProperties_GiveSkillPoints : ManagedActionProperties
     {
         get
         {
-            return new string(Module.Action_GiveMoney_getLocationTag((GAME.ActionRewardInterface*)((nint)this.action + 60)));
+            return new string(Module.Action_GiveMoney_getLocationTag((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset)));
         }
         set
         {
@@ -68,7 +68,7 @@ public unsafe class ActionProperties_GiveSkillPoints : ManagedActionProperties
     {
         get
         {
-            return new string(Module.Action_GiveMoney_getTitleTag((GAME.ActionRewardInterface*)((nint)this.action + 60)));
+            return new string(Module.Action_GiveMoney_getTitleTag((GAME.ActionRewardInterface*)((nint)this.action + GAME.RewardInterfaceOffset)));
         }
         set
         {
