@@ -89,7 +89,7 @@ namespace QuestEditor
 				{
 					TreeNode questStepNode = new TreeNodeFontFlexible (managedQuestStep.ToString(), 8, 8);
 					managedQuestStep.ExportTreeDisplay(questStepNode);
-					questStepNode.Tag = (object) managedQuestStep;
+					questStepNode.Tag = managedQuestStep;
 					treeView.Nodes.Add(questStepNode);
 				}
 				++loopCounter;
@@ -102,11 +102,11 @@ namespace QuestEditor
 
 		public override void OnNodeDoubleClick(TreeNode node, int mouseX, int mouseY)
 		{
-			object firstString = node.Tag;
+			object nodeTag = node.Tag;
 
 			// Node tags are compared by their ToString text; "Conditions" and "Actions" group
 			// nodes open the matching picker at the mouse position.
-			if (firstString.ToString().Equals("Conditions"))
+			if (nodeTag.ToString().Equals("Conditions"))
 			{
 				node.Expand();
 				ManagedTrigger parentManagedTrigger = FindNodeTriggerParent(node);
@@ -122,7 +122,7 @@ namespace QuestEditor
 				}
 
 			}
-			else if (firstString.ToString().Equals("Actions"))
+			else if (nodeTag.ToString().Equals("Actions"))
 			{
 				node.Expand();
 				ManagedTrigger parentManagedTrigger = FindNodeTriggerParent(node);
@@ -283,7 +283,7 @@ namespace QuestEditor
 
 		public unsafe ManagedQuestStep GetQuestStepAtIdx(int index)
 		{
-			QuestStep *questStep = (QuestStep *) CLIInterface.GetQuestStep(quest, index);
+			QuestStep *questStep = CLIInterface.GetQuestStep(quest, index);
 			if (questStep != null)
 			{
 				return FindManagedQuestStep (questStep);
@@ -322,7 +322,7 @@ namespace QuestEditor
 		{
 			foreach (ManagedQuestStep managedQuestStep in managedQuestStepList)
 			{
-				if ((QuestStep *) managedQuestStep._GetBaseQuestStep() == questStep)
+				if (managedQuestStep._GetBaseQuestStep() == questStep)
 				{
 					return managedQuestStep;
 				}
@@ -362,7 +362,7 @@ namespace QuestEditor
 			get { return new string (CLIInterface.GetQuestName(quest)); }
 			// Reward and name setters write through to the native quest immediately and do not set
 			// hasBeenEditted.
-			set { CLIInterface.SetQuestName (quest, (sbyte *) CLIInterface.ConvertString(value)); }
+			set { CLIInterface.SetQuestName (quest, CLIInterface.ConvertString(value)); }
 		}
 		#endregion
 		#region Quest Rewards
@@ -374,7 +374,7 @@ namespace QuestEditor
 		public unsafe string RewardItemTagNormal
 		{
 			get { return new string (CLIInterface.GetItemName(quest, (int) ItemQuality.Normal)); }
-			set { CLIInterface.SetItemReward(quest, (int) ItemQuality.Normal, (sbyte *) CLIInterface.ConvertString(value)); }
+			set { CLIInterface.SetItemReward(quest, (int) ItemQuality.Normal, CLIInterface.ConvertString(value)); }
 		}
 		public unsafe int RewardGoldNormal
 		{
@@ -391,7 +391,7 @@ namespace QuestEditor
 		public unsafe string RewardItemTagEpic
 		{
 			get { return new string (CLIInterface.GetItemName(quest, (int) ItemQuality.Epic)); }
-			set { CLIInterface.SetItemReward(quest, (int) ItemQuality.Epic, (sbyte *) CLIInterface.ConvertString(value)); }
+			set { CLIInterface.SetItemReward(quest, (int) ItemQuality.Epic, CLIInterface.ConvertString(value)); }
 		}
 		public unsafe int RewardGoldEpic
 		{
@@ -408,7 +408,7 @@ namespace QuestEditor
 		public unsafe string RewardItemTagLegendary
 		{
 			get { return new string (CLIInterface.GetItemName(quest, (int) ItemQuality.Legendary)); }
-			set { CLIInterface.SetItemReward(quest, (int) ItemQuality.Legendary, (sbyte *) CLIInterface.ConvertString(value)); }
+			set { CLIInterface.SetItemReward(quest, (int) ItemQuality.Legendary, CLIInterface.ConvertString(value)); }
 		}
 		public unsafe int RewardGoldLegendary
 		{

@@ -60,8 +60,7 @@ namespace QuestEditor
 
       // The native side creates the trigger first; the wrapper is then added to keep both lists
       // matched.
-      GAME.Trigger* newMasterTrigger = GAME.QuestStep_AddTrigger(p_QuestStep);
-      newManagedTrigger = ManageBaseTrigger(newMasterTrigger);
+      newManagedTrigger = ManageBaseTrigger(GAME.QuestStep_AddTrigger(p_QuestStep));
       newManagedTrigger.SetParentElement(this);
       managedTriggerList.Add(newManagedTrigger);
 

@@ -35,36 +35,36 @@ namespace QuestEditor
         {
             // Reads the native token as a null-terminated byte string and copies it into a managed
             // string.
-            return new string((sbyte*)tokenList->GetToken(index));
+            return new string(tokenList->GetToken(index));
         }
         public void ExportTokens(ListBox listBox)
         {
-            int num;
+            int keptCount;
             string text;
-            int num2;
+            int index;
             int tokenCount = tokenList->GetTokenCount();
             string[] stringArray = new string[tokenCount];
-            num = 0;
-            num2 = 0;
+            keptCount = 0;
+            index = 0;
             // Guards the do-while so a zero count skips the loop entirely.
-            if (num2 < tokenCount)
+            if (index < tokenCount)
             {
                 do
                 {
-                    text = new string((sbyte*)tokenList->GetToken(num2));
-                    // Empty tokens are dropped; num counts only kept tokens, so stringArray stays
-                    // densely packed from index zero.
+                    text = new string(tokenList->GetToken(index));
+                    // Empty tokens are dropped; keptCount counts only kept tokens, so stringArray
+                    // stays densely packed from index zero.
                     if ((text != null) && (text.Length != 0))
                     {
-                        stringArray[num] = text;
-                        num++;
+                        stringArray[keptCount] = text;
+                        keptCount++;
                     }
-                    num2++;
+                    index++;
                 }
-                while (num2 < tokenCount);
+                while (index < tokenCount);
             }
             // Trims the array to the kept tokens, e.g. 5 tokens with 2 empty leaves 3.
-            Array.Resize(ref stringArray, num);
+            Array.Resize(ref stringArray, keptCount);
             // BeginUpdate stops the list box from redrawing while it is cleared and refilled.
             listBox.BeginUpdate();
             listBox.Items.Clear();

@@ -118,16 +118,16 @@ namespace QuestEditor
       {
         unsafe
         {
-          GAME.TriggerCondition* cond1 = GAME.Trigger_GetCondition(trigger, idx);
+          GAME.TriggerCondition* nativeCondition = GAME.Trigger_GetCondition(trigger, idx);
           // Null native entries and entries with no wrapper are skipped, so the tree can hold
           // fewer nodes than the count.
-          if (cond1 != null)
+          if (nativeCondition != null)
           {
-            ManagedConditionProperties cond2 = FindManagedCondition(cond1);
-            if (cond2 != null)
+            ManagedConditionProperties managedCondition = FindManagedCondition(nativeCondition);
+            if (managedCondition != null)
             {
-              TreeNode newTreeNode = new TreeNodeFontFlexible(new string(cond2.GetDescription()),7,7);
-              newTreeNode.Tag = cond2;
+              TreeNode newTreeNode = new TreeNodeFontFlexible(new string(managedCondition.GetDescription()),7,7);
+              newTreeNode.Tag = managedCondition;
               conditionNode.Nodes.Add(newTreeNode);
             }
           }
@@ -139,14 +139,14 @@ namespace QuestEditor
       {
         unsafe
         {
-          GAME.TriggerAction* action1 = GAME.Trigger_GetAction(trigger, idx);
-          if (action1 != null)
+          GAME.TriggerAction* nativeAction = GAME.Trigger_GetAction(trigger, idx);
+          if (nativeAction != null)
           {
-            ManagedActionProperties action2 = FindManagedAction(action1);
-            if (action2 != null)
+            ManagedActionProperties managedAction = FindManagedAction(nativeAction);
+            if (managedAction != null)
             {
-              TreeNode newTreeNode = new TreeNodeFontFlexible(new string(action2.GetDescription()), 10, 10);
-              newTreeNode.Tag = action2;
+              TreeNode newTreeNode = new TreeNodeFontFlexible(new string(managedAction.GetDescription()), 10, 10);
+              newTreeNode.Tag = managedAction;
               actionNode.Nodes.Add(newTreeNode);
             }
           }
@@ -353,8 +353,7 @@ namespace QuestEditor
       {
         foreach (ManagedConditionProperties iCondition in managedConditionList)
         {
-          GAME.TriggerCondition* baseCondition = iCondition.GetBaseCondition();
-          if (condition == baseCondition)
+          if (condition == iCondition.GetBaseCondition())
           {
             return iCondition;
           }
@@ -369,9 +368,8 @@ namespace QuestEditor
       {
         foreach (ManagedActionProperties iAction in managedActionList)
         {
-          GAME.TriggerAction* baseAction = iAction.GetBaseAction();
           {
-            if (action == baseAction)
+            if (action == iAction.GetBaseAction())
             {
               return iAction;
             }

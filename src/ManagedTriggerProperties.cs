@@ -39,7 +39,7 @@ namespace QuestEditor
 							string selectedAssetFile = parentForm.GetSelectedAssetFile();
 							if (selectedAssetFile != null && selectedAssetFile.Length != 0)
 							{
-								return (object) selectedAssetFile;
+								return selectedAssetFile;
 							}
 						}
 					}
@@ -91,7 +91,7 @@ namespace QuestEditor
 							{
 								string val = editorForm.GetSelectedToken();
 								editorForm.Dispose();
-								return (object) val;
+								return val;
 							}
 							editorForm.Dispose();
 						}
@@ -135,7 +135,7 @@ namespace QuestEditor
 			{
 				string equation = editorForm.equationTextBox.Text;
 				editorForm.Dispose();
-				return (object) equation;
+				return equation;
 			}
 			editorForm.Dispose();
 			return value;

@@ -160,56 +160,56 @@ namespace QuestEditor
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				return Module.GetJournalEntryUpdateSoundFlag((Action_UpdateJournalEntry*)action);
+				return Module.GetJournalEntryUpdateSoundFlag(action);
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module.SetJournalEntryUpdateSoundFlag((Action_UpdateJournalEntry*)action, value);
+				Module.SetJournalEntryUpdateSoundFlag(action, value);
 			}
 		}
 		public unsafe int RegionNumber
 		{
 			get
 			{
-				return Module.GetJournalEntryUpdateRegionNumber((Action_UpdateJournalEntry*)action);
+				return Module.GetJournalEntryUpdateRegionNumber(action);
 			}
 			set
 			{
-				Module.SetJournalEntryUpdateRegionNumber((Action_UpdateJournalEntry*)action, value);
+				Module.SetJournalEntryUpdateRegionNumber(action, value);
 			}
 		}
 		public unsafe string LocationTag
 		{
 			get
 			{
-				return new string(Module.GetJournalEntryUpdateLocationTag((Action_UpdateJournalEntry*)action));
+				return new string(Module.GetJournalEntryUpdateLocationTag(action));
 			}
 			set
 			{
-				Module.SetJournalEntryUpdateLocationTag((Action_UpdateJournalEntry*)action, Module.ConvertString(value));
+				Module.SetJournalEntryUpdateLocationTag(action, Module.ConvertString(value));
 			}
 		}
 		public unsafe string TitleTag
 		{
 			get
 			{
-				return new string(Module.GetJournalEntryUpdateTitleTag((Action_UpdateJournalEntry*)action));
+				return new string(Module.GetJournalEntryUpdateTitleTag(action));
 			}
 			set
 			{
-				Module.SetJournalEntryUpdateTitleTag((Action_UpdateJournalEntry*)action, Module.ConvertString(value));
+				Module.SetJournalEntryUpdateTitleTag(action, Module.ConvertString(value));
 			}
 		}
 		public unsafe string FullTextTag
 		{
 			get
 			{
-				return new string(Module.GetJournalEntryUpdateFullTextTag((Action_UpdateJournalEntry*)action));
+				return new string(Module.GetJournalEntryUpdateFullTextTag(action));
 			}
 			set
 			{
-				Module.SetJournalEntryUpdateFullTextTag((Action_UpdateJournalEntry*)action, Module.ConvertString(value));
+				Module.SetJournalEntryUpdateFullTextTag(action, Module.ConvertString(value));
 			}
 		}
 		public unsafe bool DoComplete
@@ -220,7 +220,7 @@ namespace QuestEditor
 				// This normalises the native result to a strict true or false before it is
 				// returned.
 				bool bRet; 
-				if( !Module.GetJournalEntryUpdateCompleteFlag((Action_UpdateJournalEntry*)action) ) 
+				if( !Module.GetJournalEntryUpdateCompleteFlag(action) ) 
 					bRet = false; 
 				else bRet = true;
 				return bRet;
@@ -230,9 +230,9 @@ namespace QuestEditor
 			{
 				// The setter passes only literal true or false to native code.
 				if( value )
-					Module.SetJournalEntryUpdateCompleteFlag((Action_UpdateJournalEntry*)action, true);
+					Module.SetJournalEntryUpdateCompleteFlag(action, true);
 				else
-					Module.SetJournalEntryUpdateCompleteFlag((Action_UpdateJournalEntry*)action, false);
+					Module.SetJournalEntryUpdateCompleteFlag(action, false);
 			}
 		}
 		#endregion
@@ -565,11 +565,11 @@ namespace QuestEditor
 		{
 			get
 			{
-				return new string(Module.GetCounterUpdateName((Action_CounterUpdate*)action));
+				return new string(Module.GetCounterUpdateName(action));
 			}
 			set
 			{
-				Module.SetCounterUpdateName((Action_CounterUpdate*)action, Module.ConvertString(value));
+				Module.SetCounterUpdateName(action, Module.ConvertString(value));
 			}
 		}
 
@@ -584,7 +584,7 @@ namespace QuestEditor
 			{
 				// The native mode is an integer: 0 adds, 1 subtracts, and any other value is shown
 				// as assignment. For example, a stored 2 or a stray 7 both display as "=".
-				int mode = Module.GetCounterUpdateMode((Action_CounterUpdate*)action);
+				int mode = Module.GetCounterUpdateMode(action);
 				switch( mode )
 				{
 					case 0: return "+";
@@ -606,7 +606,7 @@ namespace QuestEditor
 				if( value.CompareTo("-")==0 )
 					val = 1;
 
-				Module.SetCounterUpdateMode((Action_CounterUpdate*)action, val);
+				Module.SetCounterUpdateMode(action, val);
 			}
 		}
 
@@ -614,11 +614,11 @@ namespace QuestEditor
 		{ 
 			get
 			{
-				return Module.GetCounterUpdateValue((Action_CounterUpdate*)action);
+				return Module.GetCounterUpdateValue(action);
 			}
 			set
 			{ 
-				Module.SetCounterUpdateValue((Action_CounterUpdate*)action, value);
+				Module.SetCounterUpdateValue(action, value);
 			}
 		}
 		#endregion
@@ -696,11 +696,11 @@ namespace QuestEditor
 		{
 			get
 			{
-				return new string(Module.GetMonSkillsSkill((Action_MonsterSkills*)action));
+				return new string(Module.GetMonSkillsSkill(action));
 			}
 			set
 			{
-				Module.SetMonSkillsSkill((Action_MonsterSkills*)action, Module.ConvertString(value));
+				Module.SetMonSkillsSkill(action, Module.ConvertString(value));
 			}
 		}
 
@@ -713,7 +713,7 @@ namespace QuestEditor
 			get
 			{
 				// Any nonzero native value counts as on, not only 1.
-				if( Module.IsMonSkillsTurningSkillOn((Action_MonsterSkills*)action) != 0 ) 
+				if( Module.IsMonSkillsTurningSkillOn(action) != 0 ) 
 					return "On";
 				return "Off";
 			}
@@ -725,7 +725,7 @@ namespace QuestEditor
 				if( value.CompareTo("Off")==0 )
 					val = 0;
 
-				Module.SetMonSkillsTurnSkill((Action_MonsterSkills*)action, val);
+				Module.SetMonSkillsTurnSkill(action, val);
 			}
 		}
 		#endregion
@@ -801,11 +801,11 @@ namespace QuestEditor
 		{
 			get 
 			{
-				return new string(Module.GetResetTriggerName((Action_ResetTrigger*)action));
+				return new string(Module.GetResetTriggerName(action));
 			}
 			set 
 			{
-				Module.SetResetTriggerName((Action_ResetTrigger*)action, Module.ConvertString(value));
+				Module.SetResetTriggerName(action, Module.ConvertString(value));
 			}
 		}
 		#endregion
@@ -878,12 +878,12 @@ namespace QuestEditor
 		/// This overload looks the condition up by a native name string. It passes -1 as the number
 		/// so that the name is used.
 		/// </summary>
-		public static unsafe ManagedConditionProperties Spawn( sbyte* conditionNumber, System.Windows.Forms.Form parent )
+		public static unsafe ManagedConditionProperties Spawn( sbyte* conditionClassName, System.Windows.Forms.Form parent )
 		{
 			ManagedConditionProperties managedCondition = null;
 			// managedCondition starts as null. The caller receives whatever
 			// QueryConditionProperties assigns through the ref, or null if it assigns nothing.
-			Module.QueryConditionProperties(-1, ref managedCondition, conditionNumber, parent);
+			Module.QueryConditionProperties(-1, ref managedCondition, conditionClassName, parent);
 			return managedCondition;
 		}
 
