@@ -131,9 +131,9 @@ namespace QuestEditor
         /// Comments belong to the shared base action, so they are stored and serialized the same
         /// way for every action type.
         /// </summary>
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -217,9 +217,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -319,9 +319,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -418,9 +418,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -488,9 +488,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -559,9 +559,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -640,9 +640,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -725,9 +725,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -807,9 +807,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -878,9 +878,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -948,9 +948,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -1027,9 +1027,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -1099,9 +1099,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -1200,9 +1200,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
@@ -1273,9 +1273,9 @@ namespace QuestEditor
             Module.ActionSystem__Action__serialize((TriggerAction*)this.action, stream);
         }
 
-        public override unsafe void SetComments(string __unnamed0)
+        public override unsafe void SetComments(string comments)
         {
-            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(__unnamed0));
+            Module.ActionSystem__Action__setComments((TriggerAction*)this.action, Module.ConvertString(comments));
         }
 
         public override unsafe string GetComments()
