@@ -169,19 +169,16 @@ namespace QuestEditor
                 newQuestFile = newFile as ManagedQuestFile;
                 if (newQuestFile != null)
                 {
-                    TreeNode mainNode;
                     // numberOfNewFiles only grows during the session, so names are not reused
                     // after a close: after two new quests the third is "New Quest 3".
-                    int i = numberOfNewFiles + 1;
-                    String name = "New Quest " + i;
+                    String name = "New Quest " + (numberOfNewFiles + 1);
                     numberOfNewFiles++;
                     newQuestFile.QuestName = name;
                     openedFiles.Add(newQuestFile);
                     RefreshAllFilesView();
                     // RefreshAllFilesView has rebuilt every node, so the new file's node is found
                     // again by its tag rather than kept from before.
-                    mainNode = ReselectEmbeddedTreeNode(filesTreeView, newQuestFile);
-                    OnSelectActiveDocument(mainNode.Tag);
+                    OnSelectActiveDocument(ReselectEmbeddedTreeNode(filesTreeView, newQuestFile).Tag);
 
                 }
             }
@@ -389,8 +386,7 @@ namespace QuestEditor
                 
                 // The last MouseDown position in client coordinates, converted as if it belonged
                 // to fileDisplayTreeView so the file can place its popup on screen.
-                Point rightClickOnScreen = new Point(mouseClickLocX, mouseClickLocY);
-                Point screenPoint = fileDisplayTreeView.PointToScreen(rightClickOnScreen);
+                Point screenPoint = fileDisplayTreeView.PointToScreen(new Point(mouseClickLocX, mouseClickLocY));
 
                 activeFile.OnNodeDoubleClick(node, screenPoint.X, screenPoint.Y);
             }
@@ -430,8 +426,7 @@ namespace QuestEditor
                 {
                     String statusString;                
                     
-                    bool result = file.Save();
-                    if (result)
+                    if (file.Save())
                     {
                         statusString = "Successfully saved ";
                         String fileName = file.Filename;
@@ -697,12 +692,10 @@ namespace QuestEditor
             TokenEditorForm tokenForm = new TokenEditorForm();
             tokenForm.TokenFile = TokenFile;
             // TokenFile is written back only on OK. Null means the dialog was cancelled.
-            string stringID;
             if (tokenForm.ShowDialog() == DialogResult.OK)
             {
                 TokenFile = tokenForm.TokenFile;
-                stringID = tokenForm.GetSelectedToken();
-                return stringID;
+                return tokenForm.GetSelectedToken();
             }            
             return null;
         }
@@ -781,9 +774,8 @@ namespace QuestEditor
         
 		public void SortOpenFiles()
 		{
-			IComparer comparer = new FileSortComparer();
 			// Sorts in place; the files tree shows the new order only after RefreshAllFilesView.
-			openedFiles.Sort(comparer);
+			openedFiles.Sort(new FileSortComparer());
 		}
 
         /// <summary>
@@ -1225,12 +1217,9 @@ namespace QuestEditor
         
         private void Form1_Closing(object sender, CancelEventArgs e)
         {   
-            DialogResult result;
-            result =  CloseAllQuestEditorFiles();
-
             // Any Cancel in the close-all run keeps the window open. The ini file is written only
             // once every file has closed.
-            if (result == DialogResult.Cancel)
+            if (CloseAllQuestEditorFiles() == DialogResult.Cancel)
             {
                 e.Cancel = true;
             }

@@ -73,22 +73,17 @@ namespace QuestEditor
 			// message result instead of running default processing.
 			if (m.Msg == 0x204E)
 			{
-				IntPtr h; IntPtr handle = Handle; h = m.WParam;
-				if (h == handle)
+				if (m.WParam == Handle)
 				{
-					int notifyResult = HandleNotify(ref m);
-					m.Result = new IntPtr (notifyResult);
+					m.Result = new IntPtr (HandleNotify(ref m));
 					return;
 				}
 			}
 			else if (m.Msg == 0x20A3)
 			{
-				IntPtr wP;
-				IntPtr h1 = Handle;
-				wP = m.WParam;
 				// 0x20A3 messages whose WParam is this control's own handle are swallowed without
 				// reaching base.WndProc.
-				if (wP == h1) return;
+				if (m.WParam == Handle) return;
 			}
 			base.WndProc(ref m);
 		}
@@ -215,8 +210,7 @@ namespace QuestEditor
 						characterRangeFormats [numChars].isBold = false;
 						++numChars;
 					}
-					int first = colorCount.First;
-					string count = node.Text.Substring(first, colorCount.Length);
+					string count = node.Text.Substring(colorCount.First, colorCount.Length);
 					if (count.Length != 0)
 					{
 						int colorCode = colorCount.ColorCode;
@@ -350,7 +344,7 @@ namespace QuestEditor
 		/// </summary>
 		private float MeasureCorrectedTextWidth (Graphics graphics, Font font, float width, float height, string text)
 		{
-			float combinedWidthTwoStrings = 0;
+			float correctedWidth = 0;
 			if (text.Length != 0)
 			{
 				float width1 = MeasureTextWidth (graphics, font, width, height, text);
@@ -359,9 +353,9 @@ namespace QuestEditor
 				// second line.
 				float width2 = MeasureTextWidth (graphics, font, width * 2, height, combinedTextTwoStrings);
 
-				combinedWidthTwoStrings = width2 - width1;
+				correctedWidth = width2 - width1;
 			}
-			return combinedWidthTwoStrings;
+			return correctedWidth;
 		}
 
 		/// <summary>
